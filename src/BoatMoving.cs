@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BoatMoving : MonoBehaviour {
+	public BoatMoving() {
+	}
+	public void FixedUpdate() {
+		// Moves 0.15 units toward negative x every physics step, so speed depends on the fixed
+		// timestep.
+		float num = transform.position.x - 0.15f;
+		Vector3 position = transform.position;
+		position.x = num;
+		transform.position = position;
+	}
+	
+	public void Main() {
+	}
+}

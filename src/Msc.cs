@@ -1,0 +1,111 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Shared static helpers for the camera, player movement, interaction, the action cursor, screen
+/// fades and random numbers.
+/// </summary>
+[Serializable]
+public class Msc : MonoBehaviour
+{
+    [NonSerialized]
+    public static GameObject actionIndicator;
+
+    [NonSerialized]
+    public static bool canInteract;
+
+    [NonSerialized]
+    public static bool cameraFix = true;
+
+    /// <summary>
+    /// The camera gets "Freeze" with the opposite value, so true unfreezes it; cameraFix stores the
+    /// enabled state.
+    /// </summary>
+    public static void EnableMouseLook(bool @bool)
+    {
+        Camera.main.SendMessage("Freeze", !@bool);
+        cameraFix = @bool;
+    }
+
+    public static void EnableMovement(bool @bool)
+    {
+        ((CharacterMotor)Camera.main.transform.parent.GetComponent(typeof(CharacterMotor))).canControl = @bool;
+    }
+
+    public static void KillPlayer()
+    {
+        UnityEngine.Object.Instantiate((GameObject)Resources.Load("GUI/Capucha", typeof(GameObject)), new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
+        MapMusic.Atenuar();
+    }
+
+    /// <summary>
+    /// Keeps at most one action cursor. Repeated true calls reuse the live instance, and false
+    /// destroys it only if one exists.
+    /// </summary>
+    public static void ShowAction(bool @bool)
+    {
+        if (@bool)
+        {
+            if ((UnityEngine.Object)actionIndicator == (UnityEngine.Object)null)
+            {
+                actionIndicator = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("GUI/ActionCursor", typeof(GameObject)), new Vector3(0.5f, 0.5f, 1f), Quaternion.identity);
+            }
+        }
+        else if ((UnityEngine.Object)actionIndicator != (UnityEngine.Object)null)
+        {
+            UnityEngine.Object.Destroy((UnityEngine.Object)actionIndicator.gameObject);
+        }
+    }
+
+    /// <summary>
+    /// The clip speed is 1/duracion, so 2 seconds gives speed 0.5. Zero gives an infinite float
+    /// speed, not an exception.
+    /// </summary>
+    public static IEnumerator Fade(int duracion, bool destroy)
+    {
+        float duracionR = 0f + (float)duracion;
+        GameObject vig = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("GUI/VignetteBlack", typeof(GameObject)), new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
+        vig.animation["Fade2Black"].speed = 1f / duracionR;
+        vig.animation.Play();
+        yield return new WaitForSeconds((float)duracion);
+        if (destroy)
+        {
+            UnityEngine.Object.Destroy((UnityEngine.Object)vig);
+        }
+    }
+
+    public static void EnableInteract(bool @bool)
+    {
+        canInteract = @bool;
+        // The inventory is locked whenever interaction is disabled, and unlocked when it is
+        // enabled.
+        Menus.lockInv = !@bool;
+    }
+
+    /// <summary>
+    /// Plays the fade clip backwards from its end, so the screen clears over duracion seconds. The
+    /// vignette is always destroyed afterwards.
+    /// </summary>
+    public static IEnumerator DesFade(int duracion)
+    {
+        float duracionR = 0f + (float)duracion;
+        GameObject vig = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("GUI/VignetteBlack", typeof(GameObject)), new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
+        vig.animation["Fade2Black"].speed = 1f / duracionR * -1;
+        vig.animation["Fade2Black"].time = vig.animation["Fade2Black"].length;
+        vig.animation.Play();
+        yield return new WaitForSeconds((float)duracion);
+        UnityEngine.Object.Destroy((UnityEngine.Object)vig);
+    }
+
+    public static int MRandom(int min, int max)
+    {
+        // Both bounds are inclusive. For (0, 2), value * 2.99 floors to 0, 1 or 2, and value 1.0
+        // still floors to 2.
+        return (int)(Mathf.Floor(UnityEngine.Random.value * ((float)max - (float)min + 0.99f)) + (float)min);
+    }
+
+    public void Main()
+    {
+    }
+}

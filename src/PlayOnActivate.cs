@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PlayOnActivate : MonoBehaviour {
+
+	public virtual void Activate () {
+		
+		audio.Play();
+		
+	}
+	
+	 public virtual void Main (){}
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class SaveGame : MonoBehaviour {
+
+	public Font font;
+	private GameObject[] objs=new GameObject[2];
+	public string mapName;
+	[System.NonSerialized]
+	public static bool isSaving=false;
+
+	public virtual void  Start (){
+		isSaving=true;
+		EscapePress.font=font;
+		PlayerPrefs.SetString("CurrentMap",mapName);
+		PlayerPrefs.Save();
+		objs[0]=(GameObject)Instantiate(new GameObject(),new Vector3(1,0,10),Quaternion.identity);
+		objs[1]=(GameObject)Instantiate(new GameObject(),new Vector3(1,0,9),Quaternion.identity);
+		objs[0].AddComponent(typeof(GUIText));
+		objs[1].AddComponent(typeof(GUIText));
+		objs[0].guiText.text=TextList.GetText(15);
+		objs[1].guiText.text=TextList.GetText(15);
+		objs[0].guiText.anchor=TextAnchor.LowerRight;
+		objs[1].guiText.anchor=TextAnchor.LowerRight;
+		objs[0].guiText.font=font;
+		objs[1].guiText.font=font;
+		objs[0].guiText.fontSize=16;
+		objs[1].guiText.fontSize=16;
+		objs[0].guiText.color=Color.white;
+		objs[1].guiText.color=Color.black;
+		// The black copy sits one pixel left and one up, which gives the white text a shadow.
+		objs[1].guiText.pixelOffset=new Vector2(objs[1].guiText.pixelOffset.x-1,objs[1].guiText.pixelOffset.y);
+		objs[1].guiText.pixelOffset=new Vector2(objs[1].guiText.pixelOffset.x,objs[1].guiText.pixelOffset.y+1);
+		StartCoroutine(Animate());
+	}
+
+	/// <summary>
+	/// Each of the three passes dims the white text over 20 fixed steps (1 down to 0.525), then
+	/// brightens it (0.5 up to 0.975), for 120 steps in total.
+	/// </summary>
+	public virtual IEnumerator  Animate (){
+		for (int y=0; y<=2; y++){
+			for (int x=0; x<=19; x++){
+				yield return new WaitForFixedUpdate();
+				float factor=1-x*0.025f;
+				objs[0].guiText.color=new Color(factor,factor,factor,1);
+			}
+			for (int x=0; x<=19; x++){
+				yield return new WaitForFixedUpdate();
+				float factor=0.5f+x*0.025f;
+				objs[0].guiText.color=new Color(factor,factor,factor,1);
+			}
+		}
+		Destroy(objs[0].gameObject);
+		Destroy(objs[1].gameObject);
+		isSaving=false;
+	}
+}
