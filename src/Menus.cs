@@ -32,7 +32,7 @@ public class Menus : MonoBehaviour
 	[System.NonSerialized]
 	public static int[] toCombine = new int[2];
 
-	public static void Say(string[] info)
+	public static void Say(params string[] info)
 	{
 		// Only one dialog is tracked in Holder[0], so the old one is faded before being replaced.
 		if (Holder[0] != null)
