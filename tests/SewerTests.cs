@@ -6,7 +6,7 @@ public class SewerTests
 	[Fact]
 	public void J29_ButtonTurnsItsRowOnceAtATime()
 	{
-		Engine.Reset();
+		Game.Start();
 		var cam = new GameObject("Camera") { tag = "MainCamera" };
 		cam.AddComponent<Camera>(); cam.AddComponent<AudioSource>(); cam.AddComponent<Examine>();
 		var sewer = new GameObject("Sewer");
@@ -39,6 +39,19 @@ public class SewerTests
 		Engine.Press(KeyCode.E);
 		Engine.Run(0.3f);
 		Assert.Equal(180, rooms[0].transform.localEulerAngles.y, 3);
+		Assert.Empty(Engine.Errors);
+	}
+}
+
+public class RigSmokeTests
+{
+	[Fact]
+	public void MapRigStartsAndSaves()
+	{
+		Game.Start("Parking");
+		Engine.Run(1);
+		Assert.Equal("Parking", PlayerPrefs.GetString("CurrentMap"));
+		Assert.NotNull(Camera.main);
 		Assert.Empty(Engine.Errors);
 	}
 }
