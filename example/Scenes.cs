@@ -57,7 +57,7 @@ public static class Scenes
 
 	static void LanguageSelect()
 	{
-		MenuCamera(false);
+		MenuCamera(false).audio.clip = new AudioClip { name = "Select" };
 		foreach (var (text, code, x) in new[] { ("English", "en", 0.3f), ("日本語", "jp", 0.7f) })
 		{
 			Add<LanguageSelector>(Text(text, text, x, 0.5f), s => s.language = code);

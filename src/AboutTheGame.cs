@@ -44,6 +44,7 @@ StartCoroutine(Msc.DesFade(2));
   "you entered the unknown dimension, wandering aimlessly the parallel world"+"\n"+
  "until discovering the truth and killing yourself.";
  
+ 	Shad();
  	}
 	else if(GlobalVariables.lang == "jp")
 	{

@@ -67,6 +67,7 @@ public class FallToCandlesFIX : MonoBehaviour
             yield return new WaitForSeconds(1);
             Msc.EnableMouseLook(true);
             Msc.EnableMovement(true);
+            GlobalVariables.isTeleporting = false;
         }
     }
 

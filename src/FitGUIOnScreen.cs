@@ -15,11 +15,11 @@ public class FitGUIOnScreen : MonoBehaviour {
 			// Scale factor from the authored inset width to screen width, e.g. 1920/960 gives 2;
 			// inset width must not be zero.
 			float hor = (float)Screen.width/guiTexture.pixelInset.width;
-			guiTexture.pixelInset = new Rect (((float)Screen.width)* -0.5f, hor * guiTexture.pixelInset.width * -0.5f, (float)Screen.width, hor * guiTexture.pixelInset.width);		
+			guiTexture.pixelInset = new Rect (((float)Screen.width)* -0.5f, hor * guiTexture.pixelInset.height * -0.5f, (float)Screen.width, hor * guiTexture.pixelInset.height);		
 		}else if (aspect == relation.FitVertical){
 			// Same as above on height; inset height must not be zero.
 			float vert = (float)Screen.height/guiTexture.pixelInset.height;
-			guiTexture.pixelInset = new Rect (vert * guiTexture.pixelInset.height * -0.5f, ((float)Screen.height)* -0.5f, vert * guiTexture.pixelInset.height , (float)Screen.height);		
+			guiTexture.pixelInset = new Rect (vert * guiTexture.pixelInset.width * -0.5f, ((float)Screen.height)* -0.5f, vert * guiTexture.pixelInset.width , (float)Screen.height);		
 		}
 	}
 

@@ -138,8 +138,8 @@ public class Interact : MonoBehaviour
                     }
                     return;
                 }
-                // All mode: every listed item must be in the inventory. If any is missing, nothing
-                // is said or played.
+                // All mode: every listed item must be in the inventory. If any is missing, the
+                // missing-item line is said.
                 if (this.AllOrSingle && Menus.CheckAvailable(this.requiredItemstoActivate) == flag)
                 {
                     x = 0;
@@ -155,6 +155,10 @@ public class Interact : MonoBehaviour
                     }
                     this.Unlock();
                     return;
+                }
+                if (Extensions.get_length(this.descriptionOnUseMissingItem) > 0)
+                {
+                    Menus.Say(TextList.GetText(this.descriptionIndexOnUseMissingItem));
                 }
             }
         }

@@ -20,6 +20,7 @@ public class Inventory : MonoBehaviour {
 		Screen.lockCursor = true;
 		
 		Instantiate(Resources.Load("GUI/eye" , typeof(GameObject)) , new Vector3(0.5f,0.5f,8) , Quaternion.identity);
+		StartCoroutine(Contar());
 		
 	
 	}

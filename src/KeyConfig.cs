@@ -23,10 +23,6 @@ public class KeyConfig : MonoBehaviour {
 		// not the invert key - only those keys that create key input bindings
 		if(inputType != keyconf.InvertY)
 		{
-			// this updates the symbols that are attached to the keys
-			// such as, [UpArrow] -> ↑ 
-			// also - it returns a true if the key is valid and it can be bound - otherwise it's false
-			UpdateSimbol();
 			// 0.6 alpha is the idle look. ResetColors and OnMouseExit restore the same value, so
 			// keep them in step.
 			guiText.color = new Color(1,1,1,0.6f);
@@ -83,6 +79,10 @@ public class KeyConfig : MonoBehaviour {
 					guiTexture.texture = (Texture2D)Resources.Load("Adds/cb2",typeof(Texture2D));
 				break;
 		}
+		// once the text holds the key, this updates the symbols that are attached to the keys
+		// such as, [UpArrow] -> ↑ 
+		if(inputType != keyconf.InvertY)
+			UpdateSimbol();
 	}
 	
 	// we're running some checks here

@@ -30,16 +30,15 @@ public class LostSoulPa : MonoBehaviour {
 			
 
 			
-			int numero = Msc.MRandom(0,stop);
+			int numero = Msc.MRandom(0,stop - 1);
 			
-			// This inner loop only ever compares slot 0 before breaking, so just the first pick
-			// blocks repeats.
-			for(int i=0;i < maxspirits; i++){
+			// The pick is kept only when it matches no pick kept so far.
+			for(int i=0;i <= count; i++){
 				
-				if(spirjitas[i] == numero){
+				if(i < count && spirjitas[i] == numero){
 					
 					break;
-				}else{
+				}else if(i == count){
 					spirjitas[count] = numero;
 					count++;
 					break;

@@ -15,7 +15,7 @@ public class WakeObject : MonoBehaviour
 
     public float      delay;
 
-    public virtual IEnumerator OntriggerEnter()
+    public virtual IEnumerator OnTriggerEnter()
     {
         if (trigger == elTrigger.OntriggerEnter)
         {

@@ -255,13 +255,14 @@ public class tv : MonoBehaviour
     }
 
     /// <summary>
-    /// The ScreenAnim loop starts first, then Power(false) leaves the screen hidden and the text
-    /// blank until the set is switched on.
+    /// The ScreenAnim and DelayManage loops start first, then Power(false) leaves the screen hidden
+    /// and the text blank until the set is switched on.
     /// </summary>
     public virtual void Start()
     {
         MapVars.tvObj = gameObject;
         StartCoroutine_Auto(ScreenAnim());
+        StartCoroutine_Auto(DelayManage());
         Power(false);
     }
 

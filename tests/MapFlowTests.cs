@@ -1,0 +1,483 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MapFlowTests
+{
+	const string Exit = "Press ESC again to exit!";
+
+	static GameObject Find(string name) { return Engine.SceneObjects.FirstOrDefault(g => g.name == name); }
+	static Transform Rig { get { return Camera.main.transform.parent; } }
+	static bool Controls { get { return Rig.GetComponent<CharacterMotor>().canControl; } }
+	static bool Shown(string text) { return Engine.SceneObjects.Any(g => g.guiText && g.guiText.text == text); }
+	static void Near(Vector3 want, Vector3 got) { Assert.True(Vector3.Distance(want, got) < 0.01f, "at " + got); }
+
+	static GameObject Spot(float x, float z)
+	{
+		var go = new GameObject("Spot");
+		go.transform.position = new Vector3(x, 0, z);
+		return go;
+	}
+
+	static GameObject Trigger(float x, float z)
+	{
+		var go = new GameObject("Trigger");
+		go.transform.position = new Vector3(x, 1, z);
+		go.AddComponent<BoxCollider>().isTrigger = true;
+		return go;
+	}
+
+	static void Walk(float x, float z) { Rig.position = new Vector3(x, 1, z); Engine.Frame(); }
+
+	/// <summary>Looks at the object, presses the key for a frame, then puts the object out of sight.</summary>
+	static void Use(GameObject go, KeyCode key = KeyCode.E)
+	{
+		Game.InSight<Transform>(go);
+		Engine.Press(key);
+		Engine.Frame();
+		go.transform.position = new Vector3(300, 0, 300);
+	}
+
+	/// <summary>Picks the item up and takes it in hand through the inventory bar.</summary>
+	static void Equip(int item)
+	{
+		Menus.AddItem(item);
+		Engine.Press(KeyCode.RightArrow);
+		Engine.Frame();
+		Engine.Press(KeyCode.E);
+		Engine.Run(0.3f);
+	}
+
+	/// <summary>The player's dialog once a short line is typed.</summary>
+	static string Said()
+	{
+		Engine.Run(2);
+		return Menus.Holder[0] ? Menus.Holder[0].guiText.text : null;
+	}
+
+	/// <summary>Runs frames until the level changes, noting every text and picture shown.</summary>
+	static HashSet<string> Watch(float seconds, out List<string> pictures)
+	{
+		var texts = new HashSet<string>();
+		pictures = new List<string>();
+		string level = Application.loadedLevelName;
+		for (int i = (int)(seconds / Engine.Step); i > 0 && Application.loadedLevelName == level; i--)
+		{
+			Engine.Frame();
+			foreach (var g in Engine.SceneObjects)
+			{
+				if (g.guiText) texts.Add(g.guiText.text);
+				var pic = g.guiTexture && g.guiTexture.texture ? g.guiTexture.texture : g.renderer ? g.renderer.material.mainTexture : null;
+				if (pic && !pictures.Contains(pic.name)) pictures.Add(pic.name);
+			}
+		}
+		return texts;
+	}
+
+	/// <summary>A TV in sight of nothing yet, wired to two church gates of two leaves and a bar each.</summary>
+	static tv Tv(out GameObject[] gates)
+	{
+		gates = new GameObject[2];
+		for (int i = 0; i < 2; i++)
+		{
+			gates[i] = new GameObject("Gate" + i);
+			gates[i].AddComponent<ChurchGatePA>();
+			foreach (var part in new[] { "LeafA", "LeafB", "Bar" }) new GameObject(part).transform.parent = gates[i].transform;
+			gates[i].transform.GetChild(0).gameObject.AddComponent<ChurchGateSon>().aorB = true;
+			gates[i].transform.GetChild(1).gameObject.AddComponent<ChurchGateSon>();
+			gates[i].transform.GetChild(2).gameObject.AddComponent<cz>();
+		}
+		var set = new GameObject("TV") { tag = "Examinable" };
+		set.AddComponent<AudioSource>();
+		var t = set.AddComponent<tv>();
+		t.screenObj = new GameObject("Screen");
+		t.screenObj.AddComponent<MeshRenderer>();
+		t.textObj = new GameObject("Digits").AddComponent<TextMesh>();
+		t.churchGates = gates;
+		return t;
+	}
+
+	static void Remote(params string[] buttons)
+	{
+		foreach (var b in buttons) { Engine.Click(Find(b)); Engine.Frame(); }
+	}
+
+	static bool GateOpen(GameObject gate)
+	{
+		var t = gate.transform;
+		return t.childCount == 2 && System.Math.Abs(t.GetChild(0).localEulerAngles.y - 90) < 0.01f && System.Math.Abs(t.GetChild(1).localEulerAngles.y - 270) < 0.01f;
+	}
+
+	[Fact]
+	public void J27_RemoteTunesTheChurchChannel()
+	{
+		Game.Start("Parking");
+		GameObject[] gates;
+		var set = Tv(out gates);
+		Engine.Frame();
+		Equip(15);
+		Use(set.gameObject, KeyCode.Q);
+		Assert.NotNull(Find("Remote(Clone)"));
+		Engine.Axis("Mouse X", 1);
+		Engine.Frame();
+		Assert.Equal(0, Rig.localEulerAngles.y, 3);
+		Assert.False(Controls);
+		Remote("Power");
+		Assert.True(set.screenObj.renderer.enabled && set.audio.isPlaying && set.audio.loop);
+		Assert.Equal("sounds/Static", set.audio.clip.name);
+		var offset = set.screenObj.renderer.material.mainTextureOffset;
+		Engine.Run(0.2f);
+		Assert.NotEqual(offset, set.screenObj.renderer.material.mainTextureOffset);
+		Remote("Power");
+		Assert.False(set.screenObj.renderer.enabled || set.audio.isPlaying);
+		Assert.Null(Find("Remote(Clone)"));
+		Assert.True(Controls);
+
+		Use(set.gameObject, KeyCode.Q);
+		Remote("Power", "Button9", "Button2", "Button5");
+		Assert.Equal("925", set.textObj.text);
+		Engine.Run(0.6f);
+		Assert.Null(Find("Remote(Clone)"));
+		Assert.True(Controls);
+		Assert.True(GateOpen(gates[0]) && GateOpen(gates[1]));
+		Assert.DoesNotContain(15, Menus.Inventory);
+		Assert.Contains("sounds/ChurchBell", Engine.SoundsPlayed);
+		Engine.Run(0.3f);
+		Assert.StartsWith("Objects/TvProg", set.screenObj.renderer.material.mainTexture.name);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void TvChannelEntryCountsOnlyWhileOnAndCommitsOnTheThirdDigit()
+	{
+		Game.Start("Parking");
+		GameObject[] gates;
+		var set = Tv(out gates);
+		Engine.Frame();
+		Use(set.gameObject);
+		Assert.Equal(TextList.GetText(107), Said());
+		Equip(15);
+		Use(set.gameObject, KeyCode.Q);
+		Remote("Button1", "Button2", "Button3");
+		Assert.Equal("", set.textObj.text);
+		Remote("Power");
+		Assert.Equal("254", set.textObj.text);
+		Remote("Button1", "Button2");
+		Assert.Equal("120", set.textObj.text);
+		Remote("Button3");
+		Assert.Equal("123", set.textObj.text);
+		Engine.Run(3);
+		Assert.NotNull(Find("Remote(Clone)"));
+		Assert.False(GateOpen(gates[0]));
+		Assert.DoesNotContain("sounds/ChurchBell", Engine.SoundsPlayed);
+		Remote("Button9", "Button2", "Button5");
+		Engine.Run(3);
+		Use(set.gameObject);
+		Assert.Equal(TextList.GetText(119), Said());
+	}
+
+	[Fact]
+	public void J28_RoomButtonsSelectAndTurnRooms()
+	{
+		Game.Start("Parking");
+		var rooms = new Transform[5];
+		var panels = new Renderer[5];
+		for (int i = 1; i <= 4; i++)
+		{
+			rooms[i] = new GameObject("Room" + i).AddComponent<RotaRoomsButtom>().transform;
+			rooms[i].GetComponent<RotaRoomsButtom>().tipo = RotaRooms.RoomSolid1 + i - 1;
+			panels[i] = new GameObject("Panel" + i).AddComponent<MeshRenderer>();
+			panels[i].gameObject.AddComponent<RotaRoomsButtom>().tipo = RotaRooms.RoomPanel1 + i - 1;
+		}
+		new GameObject("Random").AddComponent<RotaRoomsButtom>().tipo = RotaRooms.RandomAngleSelector;
+		var buttons = new[] { RotaRooms.Next, RotaRooms.Prev, RotaRooms.ToRight, RotaRooms.ToLeft }.ToDictionary(k => k, k =>
+		{
+			var go = new GameObject(k.ToString()) { tag = "Examinable" };
+			go.AddComponent<RotaRoomsButtom>().tipo = k;
+			return go;
+		});
+		Engine.Frame();
+		var start = rooms.Skip(1).Select(r => r.localEulerAngles.y).ToArray();
+		Assert.All(start, a => Assert.Equal(0, System.Math.Round(a) % 5));
+		Assert.Contains(start, a => a > 0);
+		for (int i = 1; i <= 4; i++) Assert.Equal(start[i - 1], panels[i].transform.localEulerAngles.y, 3);
+
+		Use(buttons[RotaRooms.Next]);
+		Assert.Equal(Color.red, panels[2].material.color);
+		Assert.Equal(Color.white, panels[1].material.color);
+		Use(buttons[RotaRooms.Prev]);
+		Use(buttons[RotaRooms.Prev]);
+		Assert.Equal(Color.red, panels[4].material.color);
+		Assert.Equal(Color.white, panels[1].material.color);
+		Use(buttons[RotaRooms.ToRight]);
+		Assert.Equal((start[3] + 5) % 360, rooms[4].localEulerAngles.y, 3);
+		Assert.Equal((start[3] + 5) % 360, panels[4].transform.localEulerAngles.y, 3);
+		Use(buttons[RotaRooms.ToLeft]);
+		Use(buttons[RotaRooms.ToLeft]);
+		Assert.Equal((start[3] + 355) % 360, rooms[4].localEulerAngles.y, 3);
+		Assert.Equal(start[0], rooms[1].localEulerAngles.y, 3);
+		Use(buttons[RotaRooms.Next]);
+		Assert.Equal(Color.red, panels[1].material.color);
+		Assert.Equal(Color.white, panels[4].material.color);
+	}
+
+	[Fact]
+	public void J30_TeleportsMoveTheRig()
+	{
+		Game.Start("Parking");
+		var door = new GameObject("Door") { tag = "Examinable" };
+		var tp = door.AddComponent<Teleport>();
+		tp.objetive = Spot(10, 20); tp.fadeTime = 1;
+		var pad = Trigger(30, 30).AddComponent<TeleportOnTrigger>();
+		pad.objetive = Spot(-20, 0); pad.fadeTime = 1;
+		var step = new GameObject("Step") { tag = "Examinable" };
+		var rel = step.AddComponent<TeleportRelative>();
+		rel.relation = new Vector3(0, 0, 5); rel.varyFog = 0.02f;
+		var pit = new GameObject("Pit").AddComponent<FallToCandlesFIX>();
+		pit.objetive = Spot(5, 5); pit.fadeTime = 1;
+		var hangedRef = Spot(0, 50);
+		var hanged = Trigger(40, 40).AddComponent<HangedTeleport>();
+		hanged.reference = hangedRef; hanged.magnitude = 3;
+		var toiletRef = Spot(0, 60);
+		var toilet = Trigger(50, 50).AddComponent<ToiletFall>();
+		toilet.reference = toiletRef; toilet.amt = 0.1f; toilet.cuantasVeces = 10;
+		Engine.Frame();
+
+		Use(door);
+		Assert.False(Controls);
+		Engine.Run(1.1f);
+		Near(new Vector3(10, 0.8f, 20), Rig.position);
+		Assert.False(Controls);
+		Engine.Run(1);
+		Assert.True(Controls);
+		Walk(30, 30);
+		Engine.Run(1.1f);
+		Near(new Vector3(-20, 0.8f, 0), Rig.position);
+		Engine.Run(1);
+		float fog = RenderSettings.fogDensity;
+		Use(step);
+		Near(new Vector3(-20, 0.8f, 5), Rig.position);
+		Assert.Equal(fog + 0.02f, RenderSettings.fogDensity, 5);
+		Walk(40, 40); Walk(0, 0); Walk(40, 40);
+		Assert.Equal(47, hangedRef.transform.position.z, 3);
+		Walk(50, 50); Engine.Run(0.5f); Walk(0, 0); Walk(50, 50); Engine.Run(0.5f);
+		Assert.Equal(1, toiletRef.transform.position.y, 3);
+		Rig.position = new Vector3(0, -700, 0);
+		Engine.Run(1.1f);
+		Near(new Vector3(5, 0.8f, 5), Rig.position);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void TeleportRefusedWhileTeleportingAndMapTargetLoads()
+	{
+		Game.Start("Parking");
+		var a = new GameObject("A") { tag = "Examinable" };
+		var ta = a.AddComponent<Teleport>();
+		ta.objetive = Spot(10, 20); ta.fadeTime = 1;
+		var b = new GameObject("B") { tag = "Examinable" };
+		var tb = b.AddComponent<Teleport>();
+		tb.objetive = Spot(-10, -20); tb.fadeTime = 1;
+		Engine.Frame();
+		Use(a);
+		Use(b);
+		Engine.Run(3);
+		Near(new Vector3(10, 0.8f, 20), Rig.position);
+		tb.targetMap = "Sewers";
+		Use(b);
+		Engine.Run(1.1f);
+		Assert.Equal("Sewers", Application.loadedLevelName);
+		Assert.False(GlobalVariables.isTeleporting);
+	}
+
+	[Fact]
+	public void J31_MapStartSavesCheckpointSavesOnceAndContinueLoadsParking()
+	{
+		Game.Start("Parking");
+		Engine.Frame();
+		Assert.Equal("Parking", PlayerPrefs.GetString("CurrentMap"));
+		Engine.Run(0.2f);
+		Assert.Contains(Engine.SceneObjects, g => g.guiText && g.guiText.text == "Saving Progress" && g.guiText.color.r > 0 && g.guiText.color.r < 1);
+		Engine.Run(2.1f);
+		Assert.True(Shown("Saving Progress"));
+		Engine.Run(0.1f);
+		Assert.False(Shown("Saving Progress"));
+
+		Trigger(20, 20).AddComponent<SaveGameCP>().mapName = "Sewers";
+		Engine.Frame();
+		Walk(20, 20);
+		Assert.Equal("Sewers", PlayerPrefs.GetString("CurrentMap"));
+		PlayerPrefs.SetString("CurrentMap", "Parking");
+		Walk(0, 0); Walk(20, 20);
+		Engine.Run(2.5f);
+		Assert.Null(Find("Trigger"));
+		Walk(0, 0); Walk(20, 20);
+		Assert.Equal("Parking", PlayerPrefs.GetString("CurrentMap"));
+
+		Game.Start("Menu");
+		new GameObject("Continue").AddComponent<LoadGame>();
+		Engine.Frame();
+		Assert.Equal("Parking", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void J32_EscapeTwiceLeavesToMenu()
+	{
+		Game.Start("Parking");
+		Engine.Run(2.5f);
+		Engine.Press(KeyCode.Escape);
+		Engine.Frame();
+		Assert.True(Shown(Exit));
+		Engine.Run(1);
+		Engine.Press(KeyCode.Escape);
+		Engine.Frame();
+		Assert.False(Shown(Exit));
+		Assert.False(Controls);
+		float volume = MapMusic.musicObj.audio.volume;
+		Engine.Run(1);
+		Assert.True(MapMusic.musicObj.audio.volume < volume);
+		Engine.Run(2.1f);
+		Assert.Equal("Menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void EscapeIgnoredWhileSavingOrTeleportingAndPromptExpires()
+	{
+		Game.Start("Parking");
+		var door = new GameObject("Door") { tag = "Examinable" };
+		var tp = door.AddComponent<Teleport>();
+		tp.objetive = Spot(10, 20); tp.fadeTime = 1;
+		Engine.Frame();
+		Engine.Press(KeyCode.Escape);
+		Engine.Frame();
+		Assert.False(Shown(Exit));
+		Engine.Run(2.5f);
+		Use(door);
+		Engine.Press(KeyCode.Escape);
+		Engine.Frame();
+		Assert.False(Shown(Exit));
+		Engine.Run(2.5f);
+		Engine.Press(KeyCode.Escape);
+		Engine.Frame();
+		Assert.True(Shown(Exit));
+		Engine.Run(2.5f);
+		Assert.False(Shown(Exit));
+		Engine.Press(KeyCode.Escape);
+		Engine.Run(4);
+		Assert.Equal("Parking", Application.loadedLevelName);
+		Assert.True(Controls);
+	}
+
+	[Fact]
+	public void J33_WeaponTouchKillsAndCages()
+	{
+		Game.Start("Parking");
+		Trigger(20, 20).AddComponent<KillOnTouch>();
+		var axe = new GameObject("Axe") { tag = "Weapon" };
+		axe.AddComponent<BoxCollider>();
+		axe.transform.position = new Vector3(-20, 1, -20);
+		Engine.Run(0.1f);
+		axe.transform.position = new Vector3(20, 1, 20);
+		Engine.Frame();
+		var hood = Find("Capucha(Clone)");
+		Assert.NotNull(hood);
+		Engine.Run(0.7f);
+		Assert.Equal(0.35f, hood.transform.position.y, 2);
+		Engine.Run(2.1f);
+		Assert.Equal("Caged", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void DeathComesOnlyFromWeaponsCloseTorturersAndTheFirstVoice()
+	{
+		Game.Start("Parking");
+		Trigger(20, 20).AddComponent<KillOnTouch>();
+		var torturer = new GameObject("Torturer");
+		torturer.transform.position = new Vector3(0, 1.4f, 1.5f);
+		torturer.AddComponent<TorturerWeapon>();
+		var axe = new GameObject("Axe") { tag = "Weapon" };
+		axe.AddComponent<BoxCollider>();
+		axe.transform.position = new Vector3(-20, 1, -20);
+		Engine.Frame();
+		Walk(20, 20);
+		Walk(0, 0);
+		Assert.Null(Find("Capucha(Clone)"));
+		torturer.transform.position = new Vector3(0, 1.4f, 1.0f);
+		Engine.Frame();
+		axe.transform.position = new Vector3(20, 1, 20);
+		Engine.Frame();
+		Assert.Single(Engine.SceneObjects, g => g.name == "Capucha(Clone)");
+
+		Game.Start("Parking");
+		for (int i = 0; i < 2; i++) Trigger(20 + 10 * i, 20).AddComponent<VoiceAproach>().gameObject.AddComponent<AudioSource>();
+		Engine.Frame();
+		Walk(20, 20); Walk(30, 20);
+		Assert.Single(Engine.SceneObjects, g => g.name == "MonsterFace(Clone)");
+		Assert.Single(Engine.SceneObjects, g => g.name == "Capucha(Clone)");
+	}
+
+	[Fact]
+	public void J34_CagedPlaysTheBadEndingThenMenu()
+	{
+		Game.Start("Caged");
+		Engine.Frame();
+		Engine.Run(7.9f);
+		Assert.Null(Find("VignetteBlack(Clone)"));
+		Engine.Run(0.2f);
+		Assert.NotNull(Find("VignetteBlack(Clone)"));
+		List<string> pictures;
+		var texts = Watch(200, out pictures);
+		Assert.Contains("The tick tock of the clock continued its march,\nwithout stopping, ", texts);
+		Assert.Contains("THE END", texts);
+		Assert.Contains("GUI/Ending/Scene1B", pictures);
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void J35_HangingEndsWellThenCredits()
+	{
+		Game.Start("Parking");
+		var rope = new GameObject("Rope") { tag = "Examinable" };
+		rope.AddComponent<MeshRenderer>();
+		var hang = rope.AddComponent<HangAnim>();
+		hang.pics = Enumerable.Range(0, 7).Select(i => new Texture2D { name = "pic" + i }).ToArray();
+		Engine.Frame();
+		Use(rope);
+		Assert.Equal("CameraDead(Clone)", Camera.main.name);
+		Assert.Null(Find("Player"));
+		List<string> pictures;
+		var texts = Watch(10, out pictures);
+		Assert.Contains(TextList.GetText(130), texts);
+		Assert.Equal(hang.pics.Select(p => p.name), pictures.Where(p => p.StartsWith("pic")));
+		Assert.Equal("GoodEnding", Application.loadedLevelName);
+		Engine.Frame();
+		Assert.Equal(1, PlayerPrefs.GetInt("EndedGame"));
+		texts = Watch(200, out pictures);
+		Assert.Equal(Enumerable.Range(2, 7).Select(i => "GUI/Ending/Scene" + i), pictures.Where(p => p.StartsWith("GUI/Ending/")));
+		Assert.Contains("Thanks for playing!", texts);
+		Assert.Equal("Credits", Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void EndingsSpeakTheLanguageAndOnlyTheBadOneHonoursEscape()
+	{
+		Game.Start("Caged", "jp");
+		Engine.Run(16);
+		Assert.StartsWith("それは", Menus.Holder[0].guiText.text);
+		Engine.Press(KeyCode.Escape);
+		Engine.Run(2.1f);
+		Assert.Equal("Menu", Application.loadedLevelName);
+
+		Game.Start("GoodEnding", "jp");
+		Engine.Run(1);
+		Engine.Press(KeyCode.Escape);
+		Engine.Run(3);
+		Assert.Equal("GoodEnding", Application.loadedLevelName);
+		List<string> pictures;
+		Assert.Contains("最後までプレイしてくださってありがとうございました!", Watch(250, out pictures));
+		Assert.Equal("Credits", Application.loadedLevelName);
+	}
+}
