@@ -8,6 +8,7 @@ public class MapFlowTests
 	const string Exit = "Press ESC again to exit!";
 
 	static GameObject Find(string name) { return Engine.SceneObjects.FirstOrDefault(g => g.name == name); }
+	static int Count(string name) { return Engine.SceneObjects.Count(g => g.name == name); }
 	static Transform Rig { get { return Camera.main.transform.parent; } }
 	static bool Controls { get { return Rig.GetComponent<CharacterMotor>().canControl; } }
 	static bool Shown(string text) { return Engine.SceneObjects.Any(g => g.guiText && g.guiText.text == text); }
@@ -244,7 +245,9 @@ public class MapFlowTests
 		toilet.reference = toiletRef; toilet.amt = 0.1f; toilet.cuantasVeces = 10;
 		Engine.Frame();
 
+		int fades = Count("VignetteBlack(Clone)");
 		Use(door);
+		Assert.Equal(fades + 1, Count("VignetteBlack(Clone)"));
 		Assert.False(Controls);
 		Engine.Run(1.1f);
 		Near(new Vector3(10, 0.8f, 20), Rig.position);
@@ -407,14 +410,14 @@ public class MapFlowTests
 		Engine.Frame();
 		axe.transform.position = new Vector3(20, 1, 20);
 		Engine.Frame();
-		Assert.Single(Engine.SceneObjects, g => g.name == "Capucha(Clone)");
+		Assert.Equal(1, Count("Capucha(Clone)"));
 
 		Game.Start("Parking");
 		for (int i = 0; i < 2; i++) Trigger(20 + 10 * i, 20).AddComponent<VoiceAproach>().gameObject.AddComponent<AudioSource>();
 		Engine.Frame();
 		Walk(20, 20); Walk(30, 20);
-		Assert.Single(Engine.SceneObjects, g => g.name == "MonsterFace(Clone)");
-		Assert.Single(Engine.SceneObjects, g => g.name == "Capucha(Clone)");
+		Assert.Equal(1, Count("MonsterFace(Clone)"));
+		Assert.Equal(1, Count("Capucha(Clone)"));
 	}
 
 	[Fact]

@@ -41,14 +41,9 @@ public class PuzzleTests
 		return door;
 	}
 
-	/// <summary>An Interact in sight with its unset lists empty, as a scene leaves them.</summary>
-	static Interact MakeInteract()
-	{
-		var it = Spot<Interact>("Examinable");
-		foreach (var f in typeof(Interact).GetFields())
-			if (f.FieldType.IsArray && f.GetValue(it) == null) f.SetValue(it, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-		return it;
-	}
+	static Interact MakeInteract() { return Spot<Interact>("Examinable"); }
+
+	public class Got : MonoBehaviour { public int item = -1, activated; void Use(int i) { item = i; } void Activate() { activated++; } }
 
 	static int Yaw(Component c) { return (int)Math.Round(c.transform.parent.localEulerAngles.y) % 360; }
 
@@ -66,6 +61,71 @@ public class PuzzleTests
 		Engine.Run(0.3f);
 		Assert.Equal(0, Yaw(door));
 		Assert.Contains("sounds/DoorClose", Engine.SoundsPlayed);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void J21_StartOpenOpenOnlyAndShadowOpenDoors()
+	{
+		Map();
+		var open = MakeDoor(); open.startOpen = true;
+		var shut = MakeDoor(); Away(shut.transform.parent.gameObject);
+		var shaded = MakeDoor(); shaded.transform.parent.position = new Vector3(0, -30, 0);
+		new GameObject("Shadow") { transform = { position = new Vector3(0, -30, -1.5f) } }.AddComponent<ShadOpenDoor>();
+		Engine.Run(0.3f);
+		Assert.Equal(new[] { 270, 0, 270 }, new[] { Yaw(open), Yaw(shut), Yaw(shaded) });
+		open.SendMessage("OpenOnly"); shut.SendMessage("OpenOnly");
+		Engine.Run(0.3f);
+		Assert.Equal(new[] { 270, 270, 270 }, new[] { Yaw(open), Yaw(shut), Yaw(shaded) });
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void J22_SimpleMassActivateNewspaperAndMetroLimit()
+	{
+		Map();
+		var simple = Spot<InteractSimple>("Examinable");
+		simple.messageIndex = 60; simple.sound = (AudioClip)Resources.Load("sounds/Lever");
+		Engine.Frame();
+		Hold(5);
+		Key(KeyCode.Q);
+		Assert.Equal(T(60), Said());
+		Assert.Contains("sounds/Lever", Engine.SoundsPlayed);
+		Away(simple.gameObject);
+		var mass = Spot<masiveActivate>("Examinable");
+		mass.requiredItem = 5; mass.descriptionIndexOnExamine = 61; mass.descriptionIndexOnWrongItem = 72; mass.descriptionIndexOnSucces = 62;
+		Got a = new GameObject("A").AddComponent<Got>(), b = new GameObject("B").AddComponent<Got>();
+		mass.objects2Activate = new[] { a.gameObject, b.gameObject };
+		Engine.Frame();
+		Key(KeyCode.E);
+		Assert.Equal(T(61), Said());
+		Hold(6);
+		Key(KeyCode.Q);
+		Assert.Equal(T(72), Said());
+		Hold(5);
+		Key(KeyCode.Q);
+		Assert.Equal(T(62), Said());
+		Assert.False(Has(5));
+		Assert.Equal(new[] { 1, 1 }, new[] { a.activated, b.activated });
+		Engine.Run(3);
+		Hold(5);
+		Key(KeyCode.Q);
+		Assert.Null(Said());
+		Assert.True(Has(5));
+		Assert.Equal(new[] { 1, 1 }, new[] { a.activated, b.activated });
+		Away(mass.gameObject);
+		Spot<NeswPaper>("Examinable");
+		Engine.Frame();
+		Key(KeyCode.E);
+		Assert.Equal(T(93), Said(2.5f));
+		Assert.Equal(T(94), Said(2.7f));
+		var player = Camera.main.transform.parent;
+		var limit = new GameObject("Limit") { transform = { position = player.position + new Vector3(30, 0, 0) } };
+		limit.AddComponent<BoxCollider>().isTrigger = true;
+		limit.AddComponent<MEtroLimit>();
+		Engine.Frame();
+		player.position = limit.transform.position;
+		Assert.Equal(T(89), Said());
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -96,6 +156,8 @@ public class PuzzleTests
 		Assert.True(Has(3));
 		Engine.Run(0.5f);
 		Assert.Equal(90, Yaw(gate.transform));
+		Engine.Run(1.2f);
+		Assert.Equal(0, Yaw(gate.transform));
 		Key(KeyCode.E);
 		Assert.Equal(T(66), Said());
 		Assert.Empty(Engine.Errors);
@@ -145,6 +207,18 @@ public class PuzzleTests
 		Key(KeyCode.E);
 		Assert.Equal(T(121), Said());
 		Away(lever.gameObject);
+		var lift = Spot<Elevator>("Examinable");
+		var cabin = new GameObject("Cabin") { transform = { position = lift.transform.position } };
+		cabin.AddComponent<AudioSource>();
+		lift.transform.parent = cabin.transform;
+		float y = cabin.transform.position.y;
+		Engine.Frame();
+		Key(KeyCode.E);
+		Assert.Equal(Color.black, Camera.main.backgroundColor);
+		Engine.Run(3.2f);
+		lift.SendMessage("Use", 0);
+		Engine.Run(3.2f);
+		Assert.Equal(y - 5, cabin.transform.position.y, 3);
 		var fire = Spot<FireOff>("Examinable");
 		fire.gameObject.AddComponent<ParticleEmitter>();
 		Engine.Frame();
@@ -153,6 +227,28 @@ public class PuzzleTests
 		Assert.Equal(T(95), Said());
 		Assert.False(fire.particleEmitter.emit);
 		Assert.False(Has(19));
+		Away(fire.gameObject);
+		var button = Spot<CellOpenButton>("Examinable");
+		button.gameObject.AddComponent<AudioSource>();
+		var console = button.consoleTextRef = new GameObject("Console");
+		console.AddComponent<MeshRenderer>();
+		var text = console.AddComponent<TextMesh>();
+		button.cellDoorsPa = new GameObject("Cells");
+		button.nShadowRef = new GameObject("Shadow");
+		var gates = new[] { new GameObject("Gate"), new GameObject("Gate") };
+		foreach (var g in gates) { g.AddComponent<BoxCollider>(); g.transform.parent = button.cellDoorsPa.transform; g.transform.position = new Vector3(0, -40, 0); }
+		Engine.Frame();
+		Assert.Equal(T(83), text.text);
+		Assert.Equal(Color.red, console.renderer.material.color);
+		Key(KeyCode.E);
+		Engine.Run(0.2f);
+		Assert.Contains("sounds/Alarm", Engine.SoundsPlayed);
+		Assert.Equal(T(84), text.text);
+		Assert.Equal(Color.green, console.renderer.material.color);
+		Assert.All(gates, g => Assert.True(g.transform.position.x == -1.5f && g.collider == null));
+		Assert.True(button.nShadowRef == null);
+		Key(KeyCode.E);
+		Assert.Equal(T(66), Said());
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -185,6 +281,13 @@ public class PuzzleTests
 		Assert.Contains(Engine.SceneObjects, g => g.name.StartsWith("FIRE"));
 		Key(KeyCode.E);
 		Assert.Equal(T(139), Said());
+		Away(man.gameObject);
+		var rope = Spot<FinalRopeFix>("Examinable");
+		var knot = new GameObject("Knot").AddComponent<Got>();
+		knot.transform.parent = rope.transform;
+		Engine.Frame();
+		Key(KeyCode.E);
+		Assert.Equal(99, knot.item);
 		Assert.Empty(Engine.Errors);
 	}
 
