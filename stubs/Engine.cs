@@ -207,8 +207,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner) { foreach (var c in coroutines.Where(c => c.owner == owner)) c.done = true; coroutines.RemoveAll(c => c.done); }
-
 		static void Advance(Coroutine c)
 		{
 			bool more;

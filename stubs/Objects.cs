@@ -149,7 +149,6 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 	}
 
 	public class YieldInstruction { }
@@ -218,7 +217,6 @@ namespace UnityEngine
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 		public int childCount { get { return children.Count(c => c); } }
 		public Transform GetChild(int index) { return children.Where(c => c).ElementAt(index); }
 		public void Translate(Vector3 translation) { position = position + rotation * translation; }

@@ -45,7 +45,6 @@ namespace UnityEngine
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { int i; return int.TryParse(GetString(key, null), out i) ? i : defaultValue; }
 		public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void Save()
 		{
 			File.WriteAllLines(Engine.PrefsPath, Values.Select(kv => kv.Key + "\t" + kv.Value.Replace("\\", "\\\\").Replace("\n", "\\n")));
@@ -56,7 +55,7 @@ namespace UnityEngine
 	{
 		public static int width = 1920, height = 1080;
 		public static bool showCursor = true, lockCursor;
-		public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
+		public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
 		public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
 	}
 

@@ -5,31 +5,16 @@ using Xunit;
 /// <summary>Issue 6: each test fails before its mend.</summary>
 public class FixTests
 {
-	/// <summary>Puts the item in hand: the bar opens with X, E closes it and shows the item.</summary>
-	static void Hold(int item)
-	{
-		Menus.AddItem(item);
-		Engine.Press(KeyCode.X);
-		Engine.Run(0.1f);
-		Engine.Press(KeyCode.E);
-		Engine.Run(0.3f);
-	}
-
-	static GameObject Named(string name) { return Engine.SceneObjects.FirstOrDefault(g => g.name == name); }
-
 	[Fact]
 	public void J37_WakeObjectOnEntryWakesItsTargetAfterDelay()
 	{
 		Game.Start("Parking");
 		var target = new GameObject("Target");
 		target.AddComponent<OnWakeCall>().destroyObj = true;
-		var trigger = new GameObject("Trigger");
-		trigger.transform.position = new Vector3(0, 1, 5);
-		trigger.AddComponent<BoxCollider>().isTrigger = true;
-		var wake = trigger.AddComponent<WakeObject>();
+		var wake = Game.Zone(0, 5).AddComponent<WakeObject>();
 		wake.trigger = elTrigger.OntriggerEnter; wake.delay = 1; wake.targetObj = target;
 		Engine.Frame();
-		Named("Player").transform.position = new Vector3(0, 1, 5);
+		Game.Player.position = new Vector3(0, 1, 5);
 		Engine.Run(0.5f);
 		Assert.True(target);
 		Engine.Run(1);
@@ -41,27 +26,15 @@ public class FixTests
 	public void J27_UnfinishedEntryIsCommittedAfterTheIdleCountdown()
 	{
 		Game.Start("Parking");
-		var set = new GameObject("TV") { tag = "Examinable" };
-		set.AddComponent<AudioSource>();
-		var tv = Game.InSight<tv>(set);
-		tv.screenObj = new GameObject("Screen");
-		tv.screenObj.AddComponent<MeshRenderer>();
-		tv.textObj = new GameObject("Digits").AddComponent<TextMesh>();
-		tv.churchGates = new[] { new GameObject("GateA"), new GameObject("GateB") };
+		var tv = Game.InSight<tv>(Game.Tv(out _).gameObject);
 		Engine.Frame();
-		Hold(15);
-		System.Func<botones, GameObject> button = b => Engine.SceneObjects.First(g => g.GetComponent<tvremote>() && g.GetComponent<tvremote>().button == b);
-		Engine.Press(KeyCode.Q);
-		Engine.Frame();
-		Engine.Click(button(botones.Power));
-		Engine.Click(button(botones.nueve));
+		Game.UseItem(15);
+		Game.Remote("Power", "Button9");
 		Assert.Equal("900", tv.textObj.text);
 		Engine.Run(50);
-		Engine.Click(button(botones.Power));
-		Engine.Frame();
-		Engine.Press(KeyCode.Q);
-		Engine.Frame();
-		Engine.Click(button(botones.Power));
+		Game.Remote("Power");
+		Game.Key(KeyCode.Q);
+		Game.Remote("Power");
 		Assert.Equal("900", tv.textObj.text);
 		Assert.Empty(Engine.Errors);
 	}
@@ -69,8 +42,7 @@ public class FixTests
 	[Fact]
 	public void J17_SecondsPlayedAreCounted()
 	{
-		Game.Start("Parking");
-		Engine.Frame();
+		Game.Map();
 		Engine.Run(3.5f);
 		Assert.Equal(3, Inventory.contadorTemporal);
 	}
@@ -79,24 +51,19 @@ public class FixTests
 	public void J30_AfterARescueALaterTeleportWorks()
 	{
 		Game.Start("Parking");
-		var candles = new GameObject("Candles");
-		candles.transform.position = new Vector3(50, 0, 0);
 		var fix = new GameObject("Fix").AddComponent<FallToCandlesFIX>();
-		fix.objetive = candles; fix.fadeTime = 1;
+		fix.objetive = Game.Mark(50, 0); fix.fadeTime = 1;
 		Engine.Frame();
-		var player = Named("Player");
-		player.transform.position = new Vector3(0, -700, 0);
+		var player = Game.Player;
+		player.position = new Vector3(0, -700, 0);
 		Engine.Run(3);
-		Assert.Equal(new Vector3(50, 0.8f, 0), player.transform.position);
+		Assert.Equal(new Vector3(50, 0.8f, 0), player.position);
 		Assert.False(GlobalVariables.isTeleporting);
-		var there = new GameObject("There");
-		there.transform.position = new Vector3(-50, 0, 0);
-		var teleport = Game.InSight<Teleport>(new GameObject("Portal") { tag = "Examinable" });
-		teleport.objetive = there; teleport.fadeTime = 1;
+		var teleport = Game.Portal(-50, 0);
 		Engine.Frame();
-		Engine.Press(KeyCode.E);
+		Game.Use(teleport);
 		Engine.Run(2.5f);
-		Assert.Equal(new Vector3(-50, 0.8f, 0), player.transform.position);
+		Assert.Equal(new Vector3(-50, 0.8f, 0), player.position);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -119,11 +86,10 @@ public class FixTests
 	[Fact]
 	public void J9_StoryWithJitteringShadowThenEscapeToMenu()
 	{
-		Game.Start("AboutTheGame");
-		Engine.Frame();
-		var story = Named("AboutTheGame").guiText;
+		Game.Map("AboutTheGame");
+		var story = Game.Find("AboutTheGame").guiText;
 		Assert.StartsWith("You are trapped in a dimension", story.text);
-		var copy = Named("AboutTheGame(Clone)");
+		var copy = Game.Find("AboutTheGame(Clone)");
 		Assert.NotNull(copy);
 		var shadow = copy.guiText;
 		Assert.Equal(story.text, shadow.text);
@@ -158,19 +124,17 @@ public class FixTests
 	public void J22_AllItemsModeSaysTheMissingItemLine()
 	{
 		Game.Start("Parking");
-		var box = Game.InSight<Interact>(new GameObject("Box") { tag = "Examinable" });
+		var box = Game.Spot<Interact>();
 		box.AllOrSingle = true; box.idToUnlock = 40;
 		box.requiredItemstoActivate = new[] { 5, 6 }; box.itemsToRemove = new[] { 1, 1 };
 		box.descriptionOnUseMissingItem = new[] { "" }; box.descriptionIndexOnUseMissingItem = new[] { 66 };
 		Engine.Frame();
-		Hold(5);
-		Engine.Press(KeyCode.Q);
-		Engine.Run(1.2f);
-		Assert.Equal(TextList.GetText(66), Menus.Holder[0]?.guiText.text);
+		Game.UseItem(5);
+		Assert.Equal(TextList.GetText(66), Game.Said());
 		Assert.Equal(0, GlobalVariables.eventsDone[40]);
 		var said = Menus.Holder[0];
 		box.descriptionOnUseMissingItem = new string[0];
-		Engine.Press(KeyCode.Q);
+		Game.Key(KeyCode.Q);
 		Engine.Run(0.5f);
 		Assert.Same(said, Menus.Holder[0]);
 		Assert.Empty(Engine.Errors);

@@ -7,55 +7,10 @@ public class MapFlowTests
 {
 	const string Exit = "Press ESC again to exit!";
 
-	static GameObject Find(string name) { return Engine.SceneObjects.FirstOrDefault(g => g.name == name); }
-	static int Count(string name) { return Engine.SceneObjects.Count(g => g.name == name); }
-	static Transform Rig { get { return Camera.main.transform.parent; } }
-	static bool Controls { get { return Rig.GetComponent<CharacterMotor>().canControl; } }
-	static bool Shown(string text) { return Engine.SceneObjects.Any(g => g.guiText && g.guiText.text == text); }
+	static bool Controls { get { return Game.Player.GetComponent<CharacterMotor>().canControl; } }
 	static void Near(Vector3 want, Vector3 got) { Assert.True(Vector3.Distance(want, got) < 0.01f, "at " + got); }
 
-	static GameObject Spot(float x, float z)
-	{
-		var go = new GameObject("Spot");
-		go.transform.position = new Vector3(x, 0, z);
-		return go;
-	}
-
-	static GameObject Trigger(float x, float z)
-	{
-		var go = new GameObject("Trigger");
-		go.transform.position = new Vector3(x, 1, z);
-		go.AddComponent<BoxCollider>().isTrigger = true;
-		return go;
-	}
-
-	static void Walk(float x, float z) { Rig.position = new Vector3(x, 1, z); Engine.Frame(); }
-
-	/// <summary>Looks at the object, presses the key for a frame, then puts the object out of sight.</summary>
-	static void Use(GameObject go, KeyCode key = KeyCode.E)
-	{
-		Game.InSight<Transform>(go);
-		Engine.Press(key);
-		Engine.Frame();
-		go.transform.position = new Vector3(300, 0, 300);
-	}
-
-	/// <summary>Picks the item up and takes it in hand through the inventory bar.</summary>
-	static void Equip(int item)
-	{
-		Menus.AddItem(item);
-		Engine.Press(KeyCode.RightArrow);
-		Engine.Frame();
-		Engine.Press(KeyCode.E);
-		Engine.Run(0.3f);
-	}
-
-	/// <summary>The player's dialog once a short line is typed.</summary>
-	static string Said()
-	{
-		Engine.Run(2);
-		return Menus.Holder[0] ? Menus.Holder[0].guiText.text : null;
-	}
+	static void Walk(float x, float z) { Game.Player.position = new Vector3(x, 1, z); Engine.Frame(); }
 
 	/// <summary>Runs frames until the level changes, noting every text and picture shown.</summary>
 	static HashSet<string> Watch(float seconds, out List<string> pictures)
@@ -76,34 +31,6 @@ public class MapFlowTests
 		return texts;
 	}
 
-	/// <summary>A TV in sight of nothing yet, wired to two church gates of two leaves and a bar each.</summary>
-	static tv Tv(out GameObject[] gates)
-	{
-		gates = new GameObject[2];
-		for (int i = 0; i < 2; i++)
-		{
-			gates[i] = new GameObject("Gate" + i);
-			gates[i].AddComponent<ChurchGatePA>();
-			foreach (var part in new[] { "LeafA", "LeafB", "Bar" }) new GameObject(part).transform.parent = gates[i].transform;
-			gates[i].transform.GetChild(0).gameObject.AddComponent<ChurchGateSon>().aorB = true;
-			gates[i].transform.GetChild(1).gameObject.AddComponent<ChurchGateSon>();
-			gates[i].transform.GetChild(2).gameObject.AddComponent<cz>();
-		}
-		var set = new GameObject("TV") { tag = "Examinable" };
-		set.AddComponent<AudioSource>();
-		var t = set.AddComponent<tv>();
-		t.screenObj = new GameObject("Screen");
-		t.screenObj.AddComponent<MeshRenderer>();
-		t.textObj = new GameObject("Digits").AddComponent<TextMesh>();
-		t.churchGates = gates;
-		return t;
-	}
-
-	static void Remote(params string[] buttons)
-	{
-		foreach (var b in buttons) { Engine.Click(Find(b)); Engine.Frame(); }
-	}
-
 	static bool GateOpen(GameObject gate)
 	{
 		var t = gate.transform;
@@ -114,32 +41,31 @@ public class MapFlowTests
 	public void J27_RemoteTunesTheChurchChannel()
 	{
 		Game.Start("Parking");
-		GameObject[] gates;
-		var set = Tv(out gates);
+		var set = Game.Tv(out var gates);
 		Engine.Frame();
-		Equip(15);
-		Use(set.gameObject, KeyCode.Q);
-		Assert.NotNull(Find("Remote(Clone)"));
+		Game.Hold(15);
+		Game.Use(set, KeyCode.Q);
+		Assert.NotNull(Game.Find("Remote(Clone)"));
 		Engine.Axis("Mouse X", 1);
 		Engine.Frame();
-		Assert.Equal(0, Rig.localEulerAngles.y, 3);
+		Assert.Equal(0, Game.Player.localEulerAngles.y, 3);
 		Assert.False(Controls);
-		Remote("Power");
+		Game.Remote("Power");
 		Assert.True(set.screenObj.renderer.enabled && set.audio.isPlaying && set.audio.loop);
 		Assert.Equal("sounds/Static", set.audio.clip.name);
 		var offset = set.screenObj.renderer.material.mainTextureOffset;
 		Engine.Run(0.2f);
 		Assert.NotEqual(offset, set.screenObj.renderer.material.mainTextureOffset);
-		Remote("Power");
+		Game.Remote("Power");
 		Assert.False(set.screenObj.renderer.enabled || set.audio.isPlaying);
-		Assert.Null(Find("Remote(Clone)"));
+		Assert.Null(Game.Find("Remote(Clone)"));
 		Assert.True(Controls);
 
-		Use(set.gameObject, KeyCode.Q);
-		Remote("Power", "Button9", "Button2", "Button5");
+		Game.Use(set, KeyCode.Q);
+		Game.Remote("Power", "Button9", "Button2", "Button5");
 		Assert.Equal("925", set.textObj.text);
 		Engine.Run(0.6f);
-		Assert.Null(Find("Remote(Clone)"));
+		Assert.Null(Game.Find("Remote(Clone)"));
 		Assert.True(Controls);
 		Assert.True(GateOpen(gates[0]) && GateOpen(gates[1]));
 		Assert.DoesNotContain(15, Menus.Inventory);
@@ -153,29 +79,28 @@ public class MapFlowTests
 	public void TvChannelEntryCountsOnlyWhileOnAndCommitsOnTheThirdDigit()
 	{
 		Game.Start("Parking");
-		GameObject[] gates;
-		var set = Tv(out gates);
+		var set = Game.Tv(out var gates);
 		Engine.Frame();
-		Use(set.gameObject);
-		Assert.Equal(TextList.GetText(107), Said());
-		Equip(15);
-		Use(set.gameObject, KeyCode.Q);
-		Remote("Button1", "Button2", "Button3");
+		Game.Use(set);
+		Assert.Equal(TextList.GetText(107), Game.Said());
+		Game.Hold(15);
+		Game.Use(set, KeyCode.Q);
+		Game.Remote("Button1", "Button2", "Button3");
 		Assert.Equal("", set.textObj.text);
-		Remote("Power");
+		Game.Remote("Power");
 		Assert.Equal("254", set.textObj.text);
-		Remote("Button1", "Button2");
+		Game.Remote("Button1", "Button2");
 		Assert.Equal("120", set.textObj.text);
-		Remote("Button3");
+		Game.Remote("Button3");
 		Assert.Equal("123", set.textObj.text);
 		Engine.Run(3);
-		Assert.NotNull(Find("Remote(Clone)"));
+		Assert.NotNull(Game.Find("Remote(Clone)"));
 		Assert.False(GateOpen(gates[0]));
 		Assert.DoesNotContain("sounds/ChurchBell", Engine.SoundsPlayed);
-		Remote("Button9", "Button2", "Button5");
+		Game.Remote("Button9", "Button2", "Button5");
 		Engine.Run(3);
-		Use(set.gameObject);
-		Assert.Equal(TextList.GetText(119), Said());
+		Game.Use(set);
+		Assert.Equal(TextList.GetText(119), Game.Said());
 	}
 
 	[Fact]
@@ -196,7 +121,7 @@ public class MapFlowTests
 		{
 			var go = new GameObject(k.ToString()) { tag = "Examinable" };
 			go.AddComponent<RotaRoomsButtom>().tipo = k;
-			return go;
+			return go.transform;
 		});
 		Engine.Frame();
 		var start = rooms.Skip(1).Select(r => r.localEulerAngles.y).ToArray();
@@ -204,21 +129,21 @@ public class MapFlowTests
 		Assert.Contains(start, a => a > 0);
 		for (int i = 1; i <= 4; i++) Assert.Equal(start[i - 1], panels[i].transform.localEulerAngles.y, 3);
 
-		Use(buttons[RotaRooms.Next]);
+		Game.Use(buttons[RotaRooms.Next]);
 		Assert.Equal(Color.red, panels[2].material.color);
 		Assert.Equal(Color.white, panels[1].material.color);
-		Use(buttons[RotaRooms.Prev]);
-		Use(buttons[RotaRooms.Prev]);
+		Game.Use(buttons[RotaRooms.Prev]);
+		Game.Use(buttons[RotaRooms.Prev]);
 		Assert.Equal(Color.red, panels[4].material.color);
 		Assert.Equal(Color.white, panels[1].material.color);
-		Use(buttons[RotaRooms.ToRight]);
+		Game.Use(buttons[RotaRooms.ToRight]);
 		Assert.Equal((start[3] + 5) % 360, rooms[4].localEulerAngles.y, 3);
 		Assert.Equal((start[3] + 5) % 360, panels[4].transform.localEulerAngles.y, 3);
-		Use(buttons[RotaRooms.ToLeft]);
-		Use(buttons[RotaRooms.ToLeft]);
+		Game.Use(buttons[RotaRooms.ToLeft]);
+		Game.Use(buttons[RotaRooms.ToLeft]);
 		Assert.Equal((start[3] + 355) % 360, rooms[4].localEulerAngles.y, 3);
 		Assert.Equal(start[0], rooms[1].localEulerAngles.y, 3);
-		Use(buttons[RotaRooms.Next]);
+		Game.Use(buttons[RotaRooms.Next]);
 		Assert.Equal(Color.red, panels[1].material.color);
 		Assert.Equal(Color.white, panels[4].material.color);
 	}
@@ -227,48 +152,45 @@ public class MapFlowTests
 	public void J30_TeleportsMoveTheRig()
 	{
 		Game.Start("Parking");
-		var door = new GameObject("Door") { tag = "Examinable" };
-		var tp = door.AddComponent<Teleport>();
-		tp.objetive = Spot(10, 20); tp.fadeTime = 1;
-		var pad = Trigger(30, 30).AddComponent<TeleportOnTrigger>();
-		pad.objetive = Spot(-20, 0); pad.fadeTime = 1;
-		var step = new GameObject("Step") { tag = "Examinable" };
-		var rel = step.AddComponent<TeleportRelative>();
-		rel.relation = new Vector3(0, 0, 5); rel.varyFog = 0.02f;
+		var door = Game.Portal(10, 20);
+		var pad = Game.Zone(30, 30).AddComponent<TeleportOnTrigger>();
+		pad.objetive = Game.Mark(-20, 0); pad.fadeTime = 1;
+		var step = new GameObject("Step") { tag = "Examinable" }.AddComponent<TeleportRelative>();
+		step.relation = new Vector3(0, 0, 5); step.varyFog = 0.02f;
 		var pit = new GameObject("Pit").AddComponent<FallToCandlesFIX>();
-		pit.objetive = Spot(5, 5); pit.fadeTime = 1;
-		var hangedRef = Spot(0, 50);
-		var hanged = Trigger(40, 40).AddComponent<HangedTeleport>();
+		pit.objetive = Game.Mark(5, 5); pit.fadeTime = 1;
+		var hangedRef = Game.Mark(0, 50);
+		var hanged = Game.Zone(40, 40).AddComponent<HangedTeleport>();
 		hanged.reference = hangedRef; hanged.magnitude = 3;
-		var toiletRef = Spot(0, 60);
-		var toilet = Trigger(50, 50).AddComponent<ToiletFall>();
+		var toiletRef = Game.Mark(0, 60);
+		var toilet = Game.Zone(50, 50).AddComponent<ToiletFall>();
 		toilet.reference = toiletRef; toilet.amt = 0.1f; toilet.cuantasVeces = 10;
 		Engine.Frame();
 
-		int fades = Count("VignetteBlack(Clone)");
-		Use(door);
-		Assert.Equal(fades + 1, Count("VignetteBlack(Clone)"));
+		int fades = Game.Count("VignetteBlack(Clone)");
+		Game.Use(door);
+		Assert.Equal(fades + 1, Game.Count("VignetteBlack(Clone)"));
 		Assert.False(Controls);
 		Engine.Run(1.1f);
-		Near(new Vector3(10, 0.8f, 20), Rig.position);
+		Near(new Vector3(10, 0.8f, 20), Game.Player.position);
 		Assert.False(Controls);
 		Engine.Run(1);
 		Assert.True(Controls);
 		Walk(30, 30);
 		Engine.Run(1.1f);
-		Near(new Vector3(-20, 0.8f, 0), Rig.position);
+		Near(new Vector3(-20, 0.8f, 0), Game.Player.position);
 		Engine.Run(1);
 		float fog = RenderSettings.fogDensity;
-		Use(step);
-		Near(new Vector3(-20, 0.8f, 5), Rig.position);
+		Game.Use(step);
+		Near(new Vector3(-20, 0.8f, 5), Game.Player.position);
 		Assert.Equal(fog + 0.02f, RenderSettings.fogDensity, 5);
 		Walk(40, 40); Walk(0, 0); Walk(40, 40);
 		Assert.Equal(47, hangedRef.transform.position.z, 3);
 		Walk(50, 50); Engine.Run(0.5f); Walk(0, 0); Walk(50, 50); Engine.Run(0.5f);
 		Assert.Equal(1, toiletRef.transform.position.y, 3);
-		Rig.position = new Vector3(0, -700, 0);
+		Game.Player.position = new Vector3(0, -700, 0);
 		Engine.Run(1.1f);
-		Near(new Vector3(5, 0.8f, 5), Rig.position);
+		Near(new Vector3(5, 0.8f, 5), Game.Player.position);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -276,19 +198,15 @@ public class MapFlowTests
 	public void TeleportRefusedWhileTeleportingAndMapTargetLoads()
 	{
 		Game.Start("Parking");
-		var a = new GameObject("A") { tag = "Examinable" };
-		var ta = a.AddComponent<Teleport>();
-		ta.objetive = Spot(10, 20); ta.fadeTime = 1;
-		var b = new GameObject("B") { tag = "Examinable" };
-		var tb = b.AddComponent<Teleport>();
-		tb.objetive = Spot(-10, -20); tb.fadeTime = 1;
+		var a = Game.Portal(10, 20);
+		var b = Game.Portal(-10, -20);
 		Engine.Frame();
-		Use(a);
-		Use(b);
+		Game.Use(a);
+		Game.Use(b);
 		Engine.Run(3);
-		Near(new Vector3(10, 0.8f, 20), Rig.position);
-		tb.targetMap = "Sewers";
-		Use(b);
+		Near(new Vector3(10, 0.8f, 20), Game.Player.position);
+		b.targetMap = "Sewers";
+		Game.Use(b);
 		Engine.Run(1.1f);
 		Assert.Equal("Sewers", Application.loadedLevelName);
 		Assert.False(GlobalVariables.isTeleporting);
@@ -297,24 +215,23 @@ public class MapFlowTests
 	[Fact]
 	public void J31_MapStartSavesCheckpointSavesOnceAndContinueLoadsParking()
 	{
-		Game.Start("Parking");
-		Engine.Frame();
+		Game.Map();
 		Assert.Equal("Parking", PlayerPrefs.GetString("CurrentMap"));
 		Engine.Run(0.2f);
 		Assert.Contains(Engine.SceneObjects, g => g.guiText && g.guiText.text == "Saving Progress" && g.guiText.color.r > 0 && g.guiText.color.r < 1);
 		Engine.Run(2.1f);
-		Assert.True(Shown("Saving Progress"));
+		Assert.NotNull(Game.Find("Saving Progress"));
 		Engine.Run(0.1f);
-		Assert.False(Shown("Saving Progress"));
+		Assert.Null(Game.Find("Saving Progress"));
 
-		Trigger(20, 20).AddComponent<SaveGameCP>().mapName = "Sewers";
+		Game.Zone(20, 20).AddComponent<SaveGameCP>().mapName = "Sewers";
 		Engine.Frame();
 		Walk(20, 20);
 		Assert.Equal("Sewers", PlayerPrefs.GetString("CurrentMap"));
 		PlayerPrefs.SetString("CurrentMap", "Parking");
 		Walk(0, 0); Walk(20, 20);
 		Engine.Run(2.5f);
-		Assert.Null(Find("Trigger"));
+		Assert.Null(Game.Find("Trigger"));
 		Walk(0, 0); Walk(20, 20);
 		Assert.Equal("Parking", PlayerPrefs.GetString("CurrentMap"));
 
@@ -329,13 +246,11 @@ public class MapFlowTests
 	{
 		Game.Start("Parking");
 		Engine.Run(2.5f);
-		Engine.Press(KeyCode.Escape);
-		Engine.Frame();
-		Assert.True(Shown(Exit));
+		Game.Key(KeyCode.Escape);
+		Assert.NotNull(Game.Find(Exit));
 		Engine.Run(1);
-		Engine.Press(KeyCode.Escape);
-		Engine.Frame();
-		Assert.False(Shown(Exit));
+		Game.Key(KeyCode.Escape);
+		Assert.Null(Game.Find(Exit));
 		Assert.False(Controls);
 		float volume = MapMusic.musicObj.audio.volume;
 		Engine.Run(1);
@@ -348,24 +263,19 @@ public class MapFlowTests
 	public void EscapeIgnoredWhileSavingOrTeleportingAndPromptExpires()
 	{
 		Game.Start("Parking");
-		var door = new GameObject("Door") { tag = "Examinable" };
-		var tp = door.AddComponent<Teleport>();
-		tp.objetive = Spot(10, 20); tp.fadeTime = 1;
+		var door = Game.Portal(10, 20);
 		Engine.Frame();
-		Engine.Press(KeyCode.Escape);
-		Engine.Frame();
-		Assert.False(Shown(Exit));
+		Game.Key(KeyCode.Escape);
+		Assert.Null(Game.Find(Exit));
 		Engine.Run(2.5f);
-		Use(door);
-		Engine.Press(KeyCode.Escape);
-		Engine.Frame();
-		Assert.False(Shown(Exit));
+		Game.Use(door);
+		Game.Key(KeyCode.Escape);
+		Assert.Null(Game.Find(Exit));
 		Engine.Run(2.5f);
-		Engine.Press(KeyCode.Escape);
-		Engine.Frame();
-		Assert.True(Shown(Exit));
+		Game.Key(KeyCode.Escape);
+		Assert.NotNull(Game.Find(Exit));
 		Engine.Run(2.5f);
-		Assert.False(Shown(Exit));
+		Assert.Null(Game.Find(Exit));
 		Engine.Press(KeyCode.Escape);
 		Engine.Run(4);
 		Assert.Equal("Parking", Application.loadedLevelName);
@@ -376,14 +286,14 @@ public class MapFlowTests
 	public void J33_WeaponTouchKillsAndCages()
 	{
 		Game.Start("Parking");
-		Trigger(20, 20).AddComponent<KillOnTouch>();
+		Game.Zone(20, 20).AddComponent<KillOnTouch>();
 		var axe = new GameObject("Axe") { tag = "Weapon" };
 		axe.AddComponent<BoxCollider>();
 		axe.transform.position = new Vector3(-20, 1, -20);
 		Engine.Run(0.1f);
 		axe.transform.position = new Vector3(20, 1, 20);
 		Engine.Frame();
-		var hood = Find("Capucha(Clone)");
+		var hood = Game.Find("Capucha(Clone)");
 		Assert.NotNull(hood);
 		Engine.Run(0.7f);
 		Assert.Equal(0.35f, hood.transform.position.y, 2);
@@ -395,7 +305,7 @@ public class MapFlowTests
 	public void DeathComesOnlyFromWeaponsCloseTorturersAndTheFirstVoice()
 	{
 		Game.Start("Parking");
-		Trigger(20, 20).AddComponent<KillOnTouch>();
+		Game.Zone(20, 20).AddComponent<KillOnTouch>();
 		var torturer = new GameObject("Torturer");
 		torturer.transform.position = new Vector3(0, 1.4f, 1.5f);
 		torturer.AddComponent<TorturerWeapon>();
@@ -405,30 +315,29 @@ public class MapFlowTests
 		Engine.Frame();
 		Walk(20, 20);
 		Walk(0, 0);
-		Assert.Null(Find("Capucha(Clone)"));
+		Assert.Null(Game.Find("Capucha(Clone)"));
 		torturer.transform.position = new Vector3(0, 1.4f, 1.0f);
 		Engine.Frame();
 		axe.transform.position = new Vector3(20, 1, 20);
 		Engine.Frame();
-		Assert.Equal(1, Count("Capucha(Clone)"));
+		Assert.Equal(1, Game.Count("Capucha(Clone)"));
 
 		Game.Start("Parking");
-		for (int i = 0; i < 2; i++) Trigger(20 + 10 * i, 20).AddComponent<VoiceAproach>().gameObject.AddComponent<AudioSource>();
+		for (int i = 0; i < 2; i++) Game.Zone(20 + 10 * i, 20).AddComponent<VoiceAproach>().gameObject.AddComponent<AudioSource>();
 		Engine.Frame();
 		Walk(20, 20); Walk(30, 20);
-		Assert.Equal(1, Count("MonsterFace(Clone)"));
-		Assert.Equal(1, Count("Capucha(Clone)"));
+		Assert.Equal(1, Game.Count("MonsterFace(Clone)"));
+		Assert.Equal(1, Game.Count("Capucha(Clone)"));
 	}
 
 	[Fact]
 	public void J34_CagedPlaysTheBadEndingThenMenu()
 	{
-		Game.Start("Caged");
-		Engine.Frame();
+		Game.Map("Caged");
 		Engine.Run(7.9f);
-		Assert.Null(Find("VignetteBlack(Clone)"));
+		Assert.Null(Game.Find("VignetteBlack(Clone)"));
 		Engine.Run(0.2f);
-		Assert.NotNull(Find("VignetteBlack(Clone)"));
+		Assert.NotNull(Game.Find("VignetteBlack(Clone)"));
 		List<string> pictures;
 		var texts = Watch(200, out pictures);
 		Assert.Contains("The tick tock of the clock continued its march,\nwithout stopping, ", texts);
@@ -447,9 +356,9 @@ public class MapFlowTests
 		var hang = rope.AddComponent<HangAnim>();
 		hang.pics = Enumerable.Range(0, 7).Select(i => new Texture2D { name = "pic" + i }).ToArray();
 		Engine.Frame();
-		Use(rope);
+		Game.Use(hang);
 		Assert.Equal("CameraDead(Clone)", Camera.main.name);
-		Assert.Null(Find("Player"));
+		Assert.Null(Game.Find("Player"));
 		List<string> pictures;
 		var texts = Watch(10, out pictures);
 		Assert.Contains(TextList.GetText(130), texts);

@@ -5,14 +5,7 @@ using Xunit;
 /// <summary>The screens and menus (J1, J3–J8, J10–J13) played through the example's scenes.</summary>
 public class MenuTests
 {
-	/// <summary>The live object showing this text or named so, not a black shadow copy.</summary>
-	static GameObject Find(string s)
-	{
-		return Engine.SceneObjects.FirstOrDefault(g => (g.name == s || g.guiText && g.guiText.text == s)
-			&& !(g.guiText && g.guiText.color.r + g.guiText.color.g + g.guiText.color.b == 0));
-	}
-
-	static GameObject Vignette() { return Engine.SceneObjects.FirstOrDefault(g => g.name == "VignetteBlack(Clone)"); }
+	static GameObject Vignette() { return Game.Find("VignetteBlack(Clone)"); }
 
 	static void Menu()
 	{
@@ -23,10 +16,9 @@ public class MenuTests
 	[Fact]
 	public void J1_LanguageChoiceSetsTheLanguageAndLoadsTheMenu()
 	{
-		Game.Start(Scenes.First);
-		Engine.Frame();
-		var jp = Find("日本語");
-		var shadow = Engine.SceneObjects.First(g => g.name == "日本語 shadow").guiText;
+		Game.Map(Scenes.First);
+		var jp = Game.Find("日本語");
+		var shadow = Game.Find("日本語 shadow").guiText;
 		var offset = shadow.pixelOffset;
 		Engine.Frame();
 		Assert.NotEqual(offset, shadow.pixelOffset);
@@ -50,8 +42,8 @@ public class MenuTests
 	public void J3_NewGameFadesAndLoadsSchoolWhileOtherButtonsAreLocked()
 	{
 		Menu();
-		var play = Find("New Game");
-		var shadow = Engine.SceneObjects.First(g => g.name == "New Game(Clone)").guiText;
+		var play = Game.Find("New Game");
+		var shadow = Game.Find("New Game(Clone)").guiText;
 		var offset = shadow.pixelOffset;
 		Engine.Frame();
 		Assert.NotEqual(offset, shadow.pixelOffset);
@@ -61,9 +53,9 @@ public class MenuTests
 		Assert.InRange(music.volume, 0.5f, 0.52f);
 		Engine.Click(play);
 		Assert.Equal(45, play.guiText.fontSize);
-		Engine.Click(Find("Quit"));
-		Engine.Hover(Find("Credits"));
-		Assert.Equal(0.5f, Find("Credits").guiText.color.a);
+		Engine.Click(Game.Find("Quit"));
+		Engine.Hover(Game.Find("Credits"));
+		Assert.Equal(0.5f, Game.Find("Credits").guiText.color.a);
 		Engine.Run(1);
 		Assert.True(music.volume < 0.05f);
 		Assert.Equal(1f / 3, Vignette().animation["Fade2Black"].speed, 3);
@@ -78,7 +70,7 @@ public class MenuTests
 	public void J4_ContinueIsGreyWithoutASaveAndLoadsTheSavedMap()
 	{
 		Menu();
-		var resume = Find("Continue");
+		var resume = Game.Find("Continue");
 		Assert.Equal(0.3f, resume.guiText.color.r, 3);
 		Engine.Click(resume);
 		Engine.Run(3.5f);
@@ -87,7 +79,7 @@ public class MenuTests
 		PlayerPrefs.SetString("CurrentMap", "Parking");
 		Engine.LoadLevel("Menu");
 		Engine.Frame();
-		resume = Find("Continue");
+		resume = Game.Find("Continue");
 		Assert.Equal(new Color(1, 1, 1, 0.5f), resume.guiText.color);
 		Engine.Click(resume);
 		Engine.Run(3.1f);
@@ -98,18 +90,18 @@ public class MenuTests
 	public void J5_KeyConfigOpensTheControlsAndClosesByTheButtonOrOk()
 	{
 		Menu();
-		var button = Find("Key Config");
+		var button = Game.Find("Key Config");
 		for (int i = 0; i < 2; i++)
 		{
 			Engine.Click(button);
 			Engine.Frame();
-			Assert.NotNull(Find("GameControls(Clone)"));
-			var ok = Find("OK");
+			Assert.NotNull(Game.Find("GameControls(Clone)"));
+			var ok = Game.Find("OK");
 			Assert.Equal(menuButtons.OutControls, ok.GetComponent<MenuTextShadow>().buttonType);
 			Engine.Click(i == 0 ? button : ok);
 			Engine.Frame();
-			Assert.Null(Find("GameControls(Clone)"));
-			Assert.Null(Find("OK"));
+			Assert.Null(Game.Find("GameControls(Clone)"));
+			Assert.Null(Game.Find("OK"));
 			Assert.Single(Engine.SceneObjects, g => g.name.StartsWith("Key Config(Clone)"));
 		}
 		Assert.Empty(Engine.Errors);
@@ -118,22 +110,21 @@ public class MenuTests
 	static GameObject OpenKeys()
 	{
 		Menu();
-		Engine.Click(Find("Key Config"));
+		Engine.Click(Game.Find("Key Config"));
 		Engine.Frame();
-		return Find("GameControls(Clone)");
+		return Game.Find("GameControls(Clone)");
 	}
 
 	[Fact]
 	public void J6_ClickAnEntryAndPressAKeyToBindIt()
 	{
 		OpenKeys();
-		Engine.Click(Find("W"));
-		Engine.Press(KeyCode.UpArrow);
-		Engine.Frame();
+		Engine.Click(Game.Find("W"));
+		Game.Key(KeyCode.UpArrow);
 		Assert.Equal(KeyCode.UpArrow, GlobalVariables.inputW);
 		Assert.Equal("UpArrow", PlayerPrefs.GetString("inputW"));
-		Assert.NotNull(Find("↑"));
-		var invert = Find("InvertY");
+		Assert.NotNull(Game.Find("↑"));
+		var invert = Game.Find("InvertY");
 		Engine.Click(invert);
 		Assert.Equal("true", PlayerPrefs.GetString("inputInvertY"));
 		Assert.Equal("Adds/cb2", invert.guiTexture.texture.name);
@@ -146,20 +137,18 @@ public class MenuTests
 	public void KeyConfigRefusesUsedAndReservedKeysAndKeepsTheOldOne()
 	{
 		OpenKeys();
-		var entry = Find("A").guiText;
+		var entry = Game.Find("A").guiText;
 		foreach (var key in new[] { KeyCode.D, KeyCode.F1, KeyCode.Escape, KeyCode.Alpha1, KeyCode.Space })
 		{
 			Engine.Click(entry.gameObject);
-			Engine.Press(key);
-			Engine.Frame();
+			Game.Key(key);
 			Assert.Equal(Color.red, entry.color);
 			Assert.Equal("A", entry.text);
 			Assert.Equal(KeyCode.A, GlobalVariables.inputA);
 			Engine.Run(0.12f);
 			Assert.Equal(0.8f, entry.color.a, 3);
 		}
-		Engine.Press(KeyCode.K);
-		Engine.Frame();
+		Game.Key(KeyCode.K);
 		Assert.Equal(KeyCode.A, GlobalVariables.inputA);
 		Assert.Equal("A", PlayerPrefs.GetString("inputA"));
 	}
@@ -178,22 +167,22 @@ public class MenuTests
 		Assert.Equal(KeyCode.F, GlobalVariables.inputE);
 		Assert.Equal(KeyCode.Q, GlobalVariables.inputQ);
 		Assert.Equal("true", GlobalVariables.inputInvertY);
-		Engine.Click(Find("Key Config"));
+		Engine.Click(Game.Find("Key Config"));
 		Engine.Frame();
-		Assert.NotNull(Find("F"));
-		Assert.Equal("Adds/cb2", Find("InvertY").guiTexture.texture.name);
-		Assert.Equal("↑", Find("KeyW").guiText.text);
+		Assert.NotNull(Game.Find("F"));
+		Assert.Equal("Adds/cb2", Game.Find("InvertY").guiTexture.texture.name);
+		Assert.Equal("↑", Game.Find("KeyW").guiText.text);
 	}
 
 	[Fact]
 	public void J7_CreditsScrollAndReturnToTheMenuOnAKeyOrAtTheEnd()
 	{
 		Menu();
-		Engine.Click(Find("Credits"));
+		Engine.Click(Game.Find("Credits"));
 		Engine.Run(2.1f);
 		Assert.Equal("Credits", Application.loadedLevelName);
-		var header = Find("CreditsHeader").guiText;
-		var credits = Find("Credits").guiText;
+		var header = Game.Find("CreditsHeader").guiText;
+		var credits = Game.Find("Credits").guiText;
 		Assert.Equal(TextList.GetText(14), header.text);
 		Assert.StartsWith("<size=36>Main Concept</size>", credits.text);
 		Engine.Run(4.8f);
@@ -216,7 +205,7 @@ public class MenuTests
 	public void J8_QuitFadesThenQuits()
 	{
 		Menu();
-		Engine.Click(Find("Quit"));
+		Engine.Click(Game.Find("Quit"));
 		Engine.Run(0.9f);
 		Assert.NotNull(Vignette());
 		Assert.False(Engine.QuitRequested);
@@ -229,14 +218,14 @@ public class MenuTests
 	{
 		QualitySettings.SetQualityLevel(1, true);
 		Menu();
-		GUIText low = Find("Low").guiText, medium = Find("Medium").guiText;
+		GUIText low = Game.Find("Low").guiText, medium = Game.Find("Medium").guiText;
 		Assert.Equal(1, medium.color.a);
 		Assert.Equal(0.5f, low.color.a);
 		Engine.Click(low.gameObject);
 		Assert.Equal(0, QualitySettings.GetQualityLevel());
 		Assert.Equal(1, low.color.a);
 		Assert.Equal(0.5f, medium.color.a);
-		Assert.Equal(0.5f, Find("High").guiText.color.a);
+		Assert.Equal(0.5f, Game.Find("High").guiText.color.a);
 		QualitySettings.SetQualityLevel(1, true);
 	}
 
@@ -245,22 +234,22 @@ public class MenuTests
 	{
 		Screen.SetResolution(1920, 1080, true);
 		Menu();
-		var button = Find("Resolution");
+		var button = Game.Find("Resolution");
 		Engine.Click(button);
 		Engine.Click(button);
 		Engine.Frame();
-		Assert.Single(Engine.SceneObjects, g => g.name == "ResSelectorBase(Clone)");
-		Assert.Equal(0.9f, Find("1920x1080").guiText.color.a);
-		Assert.Equal(0.5f, Find("800x600").guiText.color.a);
-		Engine.Click(Find("1920x1080"));
-		Engine.Hover(Find("CloseFrame"));
+		Assert.Equal(1, Game.Count("ResSelectorBase(Clone)"));
+		Assert.Equal(0.9f, Game.Find("1920x1080").guiText.color.a);
+		Assert.Equal(0.5f, Game.Find("800x600").guiText.color.a);
+		Engine.Click(Game.Find("1920x1080"));
+		Engine.Hover(Game.Find("CloseFrame"));
 		Engine.Frame();
-		Assert.Null(Find("ResSelectorBase(Clone)"));
+		Assert.Null(Game.Find("ResSelectorBase(Clone)"));
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.True(button);
 		Engine.Click(button);
 		Engine.Frame();
-		Engine.Click(Find("1280x720"));
+		Engine.Click(Game.Find("1280x720"));
 		Engine.Frame();
 		Assert.Equal(1280, Screen.width);
 		Assert.Equal(720, Screen.height);
@@ -273,13 +262,13 @@ public class MenuTests
 	public void J12_ArrowsStepTheChaptersWithWrapAndAClickLoadsOne()
 	{
 		Menu();
-		var shown = new[] { "Chapter0", "Chapter1", "Chapter2" }.Select(n => Find(n).guiText).ToArray();
+		var shown = new[] { "Chapter0", "Chapter1", "Chapter2" }.Select(n => Game.Find(n).guiText).ToArray();
 		Assert.Equal(new[] { "Good Ending", "Hospital", "The Maze" }, shown.Select(t => t.text));
-		Engine.Click(Find("<"));
+		Engine.Click(Game.Find("<"));
 		Assert.Equal(new[] { "Bad Ending", "Good Ending", "Hospital" }, shown.Select(t => t.text));
-		Engine.Click(Find(">"));
-		Engine.Click(Find(">"));
-		Engine.Click(Find(">"));
+		Engine.Click(Game.Find(">"));
+		Engine.Click(Game.Find(">"));
+		Engine.Click(Game.Find(">"));
 		Assert.Equal(new[] { "The Maze", "Apartments", "Parking Zone" }, shown.Select(t => t.text));
 		Engine.Click(shown[1].gameObject);
 		Engine.Frame();

@@ -11,38 +11,23 @@ public class PlayerTests
 		public void Use(int id) { ids.Add(id); }
 	}
 
-	static void Map(string level = "Parking", params int[] items)
-	{
-		Game.Start(level);
-		Engine.Frame();
-		foreach (var id in items) Menus.AddItem(id);
-	}
-
-	static void Key(KeyCode key) { Engine.Press(key); Engine.Frame(); }
-
-	static void Move(KeyCode key, int slot) { Key(key); Assert.Equal(slot, Menus.curInvSlot); }
+	static void Move(KeyCode key, int slot) { Game.Key(key); Assert.Equal(slot, Menus.curInvSlot); }
 
 	static string Text(int holder) { return Menus.Holder[holder].guiText.text; }
 
 	[Fact]
 	public void J14_SayTypesReplacesFadesAndCreditsSayAppends()
 	{
-		Map();
+		Game.Map();
 		TextList.textSpeed = 0.1f;
 		Menus.Say("ab", "cd");
 		var line = Menus.Holder[0];
-		Engine.Frame();
-		Assert.Equal("a", Text(0));
-		Engine.Run(0.08f);
-		Assert.Equal("a", Text(0));
-		Engine.Frame();
-		Assert.Equal("ab", Text(0));
-		Engine.Run(0.88f);
-		Assert.Equal("ab", Text(0));
-		Engine.Run(0.24f);
-		Assert.Equal("c", Text(0));
-		Engine.Run(0.1f);
-		Assert.Equal("cd", Text(0));
+		Assert.Equal("a", Game.Said(0.02f));
+		Assert.Equal("a", Game.Said(0.08f));
+		Assert.Equal("ab", Game.Said(0.02f));
+		Assert.Equal("ab", Game.Said(0.88f));
+		Assert.Equal("c", Game.Said(0.24f));
+		Assert.Equal("cd", Game.Said(0.1f));
 		Engine.Run(1);
 		Assert.Equal(1, line.guiText.material.color.a, 3);
 		Engine.Run(0.6f);
@@ -54,18 +39,14 @@ public class PlayerTests
 		var old = Menus.Holder[0];
 		Engine.Run(0.1f);
 		Menus.Say("two");
-		Engine.Run(0.3f);
+		Assert.Equal("two", Game.Said(0.3f));
 		Assert.True(old == null);
-		Assert.Equal("two", Text(0));
 
 		Menus.CreditsSay(new[] { "ab", "c" });
 		var credits = Menus.Holder[0];
-		Engine.Run(0.04f);
-		Assert.Equal("a", Text(0));
-		Engine.Run(0.06f);
-		Assert.Equal("ab", Text(0));
-		Engine.Run(0.06f);
-		Assert.Equal("ab\nc", Text(0));
+		Assert.Equal("a", Game.Said(0.04f));
+		Assert.Equal("ab", Game.Said(0.06f));
+		Assert.Equal("ab\nc", Game.Said(0.06f));
 		Engine.Run(1.2f);
 		Assert.Equal(1, credits.guiText.material.color.a, 3);
 		Engine.Run(1.8f);
@@ -76,13 +57,11 @@ public class PlayerTests
 	[Fact]
 	public void J15_IntroFreezesSaysTwoLinesThenFrees()
 	{
-		Map("School");
-		var motor = Camera.main.transform.parent.GetComponent<CharacterMotor>();
+		Game.Map("School");
+		var motor = Game.Player.GetComponent<CharacterMotor>();
 		Assert.False(motor.canControl);
-		Engine.Run(1.5f);
-		Assert.Equal("Where am I?", Text(0));
-		Engine.Run(3.4f);
-		Assert.Equal("I have not seen anyone for a while...", Text(0));
+		Assert.Equal("Where am I?", Game.Said(1.5f));
+		Assert.Equal("I have not seen anyone for a while...", Game.Said(3.4f));
 		Assert.False(motor.canControl);
 		Engine.Run(0.2f);
 		Assert.True(motor.canControl);
@@ -96,7 +75,7 @@ public class PlayerTests
 		GlobalVariables.inputInvertY = "true";
 		Engine.Frame();
 		var cam = Camera.main.transform;
-		var player = cam.parent;
+		var player = Game.Player;
 		var animator = cam.GetComponent<Animator>();
 		Engine.Hold(KeyCode.W, 0.5f);
 		Engine.Run(0.5f);
@@ -130,7 +109,7 @@ public class PlayerTests
 		Engine.Frame();
 		Assert.Equal(30, player.localEulerAngles.y, 3);
 
-		var floor = Engine.SceneObjects.First(g => g.name == "Floor");
+		var floor = Game.Find("Floor");
 		Camera.main.SendMessage("Foot");
 		floor.renderer.material.mainTexture = (Texture)Resources.Load("Rejilla");
 		Camera.main.SendMessage("Foot");
@@ -141,12 +120,12 @@ public class PlayerTests
 	[Fact]
 	public void J17_BarOpensMovesShowsNameAndEPutsItemInHand()
 	{
-		Map("Parking", 11, 12, 5);
-		Key(KeyCode.X);
+		Game.Map("Parking", 11, 12, 5);
+		Game.Key(KeyCode.X);
 		Engine.Frame();
 		Assert.Equal("Rope", Text(19));
 		Assert.Equal(32, Menus.Holder[18].guiTexture.pixelInset.x);
-		Key(KeyCode.RightArrow);
+		Game.Key(KeyCode.RightArrow);
 		Engine.Frame();
 		Assert.Equal("Rusty Valve", Text(19));
 		Assert.Equal(64, Menus.Holder[18].guiTexture.pixelInset.x);
@@ -154,7 +133,7 @@ public class PlayerTests
 		Engine.Run(0.04f);
 		Assert.Equal("Bloody Hook", Text(19));
 		Assert.Equal(0, Menus.Holder[18].guiTexture.pixelInset.x);
-		Key(KeyCode.E);
+		Game.Key(KeyCode.E);
 		Engine.Run(0.3f);
 		Assert.True(Menus.Holder[1] == null);
 		Assert.Equal(11, Menus.curID);
@@ -167,24 +146,24 @@ public class PlayerTests
 	[Fact]
 	public void J18_CombineTwoRecipesAndFailOtherPair()
 	{
-		Map("Parking", 11, 12, 5, 6, 3);
-		Key(KeyCode.X);
-		Key(KeyCode.Z);
-		Key(KeyCode.C);
-		Key(KeyCode.X);
+		Game.Map("Parking", 11, 12, 5, 6, 3);
+		Game.Key(KeyCode.X);
+		Game.Key(KeyCode.Z);
+		Game.Key(KeyCode.C);
+		Game.Key(KeyCode.X);
 		Engine.SoundsPlayed.Clear();
-		Key(KeyCode.C);
+		Game.Key(KeyCode.C);
 		Assert.Equal(new[] { 5, 6, 3, 13, 0, 0, 0, 0 }, Menus.Inventory);
 		Assert.Equal(new[] { "sounds/PickUp" }, Engine.SoundsPlayed);
-		Key(KeyCode.C);
-		Key(KeyCode.X);
-		Key(KeyCode.E);
+		Game.Key(KeyCode.C);
+		Game.Key(KeyCode.X);
+		Game.Key(KeyCode.E);
 		Assert.Equal(new[] { 3, 13, 17, 0, 0, 0, 0, 0 }, Menus.Inventory);
 		Assert.Equal(2, Engine.SoundsPlayed.Count(s => s == "sounds/PickUp"));
 
-		Key(KeyCode.C);
-		Key(KeyCode.X);
-		Key(KeyCode.C);
+		Game.Key(KeyCode.C);
+		Game.Key(KeyCode.X);
+		Game.Key(KeyCode.C);
 		Assert.Equal("Combination Failed!", Text(19));
 		Assert.Equal(Color.red, Menus.Holder[19].guiText.color);
 		Assert.Equal(new[] { 3, 13, 17, 0, 0, 0, 0, 0 }, Menus.Inventory);
@@ -197,33 +176,28 @@ public class PlayerTests
 	[Fact]
 	public void J19_LookShowsCursorEUsesQUsesHandItemAndMiniTenseOnce()
 	{
-		Map();
+		Game.Map();
 		var cam = Camera.main.transform;
-		Game.InSight<BoxCollider>(new GameObject("Sting") { tag = "MiniTense" }, 6);
+		Game.Spot<BoxCollider>("MiniTense", 6);
 		Engine.Run(0.1f);
 		Assert.Equal(1, Engine.SoundsPlayed.Count(s => s == "sounds/MiniTense"));
 
-		var probe = Game.InSight<UseProbe>(new GameObject("Box") { tag = "Examinable" }, 3);
+		var probe = Game.Spot<UseProbe>("Examinable", 3);
 		Engine.Frame();
 		Assert.True(Msc.actionIndicator == null);
 		probe.transform.position = cam.position + cam.forward * 1.5f;
 		Engine.Frame();
 		Assert.True(Msc.actionIndicator != null);
-		Key(KeyCode.E);
+		Game.Key(KeyCode.E);
 		Assert.Equal(new[] { 0 }, probe.ids);
-		Key(KeyCode.Q);
-		Engine.Run(1);
-		Assert.Contains(Text(0), new[] { 40, 73, 74 }.Select(TextList.GetText));
-		Menus.AddItem(7);
-		Key(KeyCode.X);
-		Key(KeyCode.E);
-		Engine.Run(0.3f);
-		Key(KeyCode.Q);
+		Game.Key(KeyCode.Q);
+		Assert.Contains(Game.Said(1), new[] { 40, 73, 74 }.Select(TextList.GetText));
+		Game.UseItem(7);
 		Assert.Equal(new[] { 0, 7 }, probe.ids);
 
 		probe.transform.position = new Vector3(50, 0, 0);
-		Game.InSight<PickItem>(new GameObject("Key") { tag = "Item" }).itemId = 4;
-		Key(KeyCode.E);
+		Game.Spot<PickItem>("Item").itemId = 4;
+		Game.Key(KeyCode.E);
 		Assert.Equal(4, Menus.Inventory[1]);
 		Assert.Empty(Engine.Errors);
 	}
@@ -231,7 +205,7 @@ public class PlayerTests
 	[Fact]
 	public void J20_PickItemAddsSaysSoundsActivatesAndMovesAway()
 	{
-		Map();
+		Game.Map();
 		var bell = new GameObject("Bell");
 		var bellAudio = bell.AddComponent<AudioSource>();
 		bellAudio.clip = (AudioClip)Resources.Load("sounds/Alarm");
@@ -239,10 +213,9 @@ public class PlayerTests
 		var remote = Game.InSight<PickItem>((GameObject)Object.Instantiate(Resources.Load("Objects/ItemRemote")));
 		remote.triggerObj = bell;
 		Engine.Frame();
-		Key(KeyCode.E);
-		Engine.Run(1);
+		Game.Key(KeyCode.E);
+		Assert.Equal("A TV remote control", Game.Said(1));
 		Assert.Equal(15, Menus.Inventory[0]);
-		Assert.Equal("A TV remote control", Text(0));
 		Assert.Contains("sounds/PickUp", Engine.SoundsPlayed);
 		Assert.True(bellAudio.isPlaying);
 		Assert.True(remote.transform.position.y > 1e7);
@@ -252,8 +225,8 @@ public class PlayerTests
 	[Fact]
 	public void InventoryWrapsRightAndLeftAcrossFilledAndEmptySlots()
 	{
-		Map();
-		Key(KeyCode.X);
+		Game.Map();
+		Game.Key(KeyCode.X);
 		Assert.True(Menus.Holder[1] == null);
 		Menus.AddItem(4);
 		Move(KeyCode.X, 0);
@@ -277,10 +250,8 @@ public class PlayerTests
 	[Fact]
 	public void RemoveItemPacksResetsHandAndCheckAvailableNeedsEveryId()
 	{
-		Map("Parking", 3, 5, 7);
-		Key(KeyCode.X);
-		Key(KeyCode.E);
-		Engine.Run(0.3f);
+		Game.Map("Parking", 3, 5, 7);
+		Game.Hold(5);
 		Assert.Equal(5, Menus.curID);
 		var hand = Menus.Holder[21];
 		Menus.RemoveItem(5);

@@ -4,44 +4,19 @@ using Xunit;
 
 public class PuzzleTests
 {
-	static void Map() { Game.Start("Parking"); Engine.Frame(); }
-
-	static void Key(KeyCode key) { Engine.Press(key); Engine.Frame(); }
-
-	/// <summary>Opens the bar, steps to the item and closes it with E, as the player puts an item in hand.</summary>
-	static void Hold(int item)
-	{
-		if (!Menus.CheckAvailable(new[] { item })) Menus.AddItem(item);
-		Key(KeyCode.X);
-		while (Menus.Inventory[Menus.curInvSlot] != item) Key(KeyCode.X);
-		Key(KeyCode.E);
-		Engine.Run(0.3f);
-	}
-
-	/// <summary>The line the dialog shows once it has typed.</summary>
-	static string Said(float seconds = 1.2f)
-	{
-		Engine.Run(seconds);
-		return Menus.Holder[0] ? Menus.Holder[0].guiText.text : null;
-	}
-
 	static string T(int i) { return TextList.GetText(i); }
 	static bool Has(int item) { return Menus.CheckAvailable(new[] { item }); }
-
-	static T Spot<T>(string tag) where T : Component { return Game.InSight<T>(new GameObject(typeof(T).Name) { tag = tag }); }
 
 	static void Away(GameObject go) { go.transform.position += new Vector3(50, 0, 0); }
 
 	/// <summary>A door in sight, on a hinge at its own place.</summary>
 	static Door MakeDoor(int requiredItem = 0, bool removeItem = false)
 	{
-		var door = Spot<Door>("Door");
+		var door = Game.Spot<Door>("Door");
 		door.requiredItem = requiredItem; door.removeItem = removeItem; door.messageIndexIfLocked = 44;
 		door.transform.parent = new GameObject("Hinge") { transform = { position = door.transform.position } }.transform;
 		return door;
 	}
-
-	static Interact MakeInteract() { return Spot<Interact>("Examinable"); }
 
 	public class Got : MonoBehaviour { public int item = -1, activated; void Use(int i) { item = i; } void Activate() { activated++; } }
 
@@ -50,14 +25,14 @@ public class PuzzleTests
 	[Fact]
 	public void J21_EmptyHandDoorSwingsOpenAndBack()
 	{
-		Map();
+		Game.Map();
 		var door = MakeDoor();
 		Engine.Frame();
-		Key(KeyCode.E);
+		Game.Key(KeyCode.E);
 		Engine.Run(0.3f);
 		Assert.Equal(270, Yaw(door));
 		Assert.Contains("sounds/DoorOpen", Engine.SoundsPlayed);
-		Key(KeyCode.E);
+		Game.Key(KeyCode.E);
 		Engine.Run(0.3f);
 		Assert.Equal(0, Yaw(door));
 		Assert.Contains("sounds/DoorClose", Engine.SoundsPlayed);
@@ -67,7 +42,7 @@ public class PuzzleTests
 	[Fact]
 	public void J21_StartOpenOpenOnlyAndShadowOpenDoors()
 	{
-		Map();
+		Game.Map();
 		var open = MakeDoor(); open.startOpen = true;
 		var shut = MakeDoor(); Away(shut.transform.parent.gameObject);
 		var shaded = MakeDoor(); shaded.transform.parent.position = new Vector3(0, -30, 0);
@@ -83,74 +58,66 @@ public class PuzzleTests
 	[Fact]
 	public void J22_SimpleMassActivateNewspaperAndMetroLimit()
 	{
-		Map();
-		var simple = Spot<InteractSimple>("Examinable");
+		Game.Map();
+		var simple = Game.Spot<InteractSimple>();
 		simple.messageIndex = 60; simple.sound = (AudioClip)Resources.Load("sounds/Lever");
 		Engine.Frame();
-		Hold(5);
-		Key(KeyCode.Q);
-		Assert.Equal(T(60), Said());
+		Game.UseItem(5);
+		Assert.Equal(T(60), Game.Said());
 		Assert.Contains("sounds/Lever", Engine.SoundsPlayed);
 		Away(simple.gameObject);
-		var mass = Spot<masiveActivate>("Examinable");
+		var mass = Game.Spot<masiveActivate>();
 		mass.requiredItem = 5; mass.descriptionIndexOnExamine = 61; mass.descriptionIndexOnWrongItem = 72; mass.descriptionIndexOnSucces = 62;
 		Got a = new GameObject("A").AddComponent<Got>(), b = new GameObject("B").AddComponent<Got>();
 		mass.objects2Activate = new[] { a.gameObject, b.gameObject };
 		Engine.Frame();
-		Key(KeyCode.E);
-		Assert.Equal(T(61), Said());
-		Hold(6);
-		Key(KeyCode.Q);
-		Assert.Equal(T(72), Said());
-		Hold(5);
-		Key(KeyCode.Q);
-		Assert.Equal(T(62), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(61), Game.Said());
+		Game.UseItem(6);
+		Assert.Equal(T(72), Game.Said());
+		Game.UseItem(5);
+		Assert.Equal(T(62), Game.Said());
 		Assert.False(Has(5));
 		Assert.Equal(new[] { 1, 1 }, new[] { a.activated, b.activated });
 		Engine.Run(3);
-		Hold(5);
-		Key(KeyCode.Q);
-		Assert.Null(Said());
+		Game.UseItem(5);
+		Assert.Null(Game.Said());
 		Assert.True(Has(5));
 		Assert.Equal(new[] { 1, 1 }, new[] { a.activated, b.activated });
 		Away(mass.gameObject);
-		Spot<NeswPaper>("Examinable");
+		Game.Spot<NeswPaper>();
 		Engine.Frame();
-		Key(KeyCode.E);
-		Assert.Equal(T(93), Said(2.5f));
-		Assert.Equal(T(94), Said(2.7f));
-		var player = Camera.main.transform.parent;
-		var limit = new GameObject("Limit") { transform = { position = player.position + new Vector3(30, 0, 0) } };
-		limit.AddComponent<BoxCollider>().isTrigger = true;
-		limit.AddComponent<MEtroLimit>();
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(93), Game.Said(2.5f));
+		Assert.Equal(T(94), Game.Said(2.7f));
+		var limit = Game.Zone(30, 0).AddComponent<MEtroLimit>();
 		Engine.Frame();
-		player.position = limit.transform.position;
-		Assert.Equal(T(89), Said());
+		Game.Player.position = limit.transform.position;
+		Assert.Equal(T(89), Game.Said());
 		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
 	public void J22_InteractExaminesUnlocksWithOneItemThenSaysAfterText()
 	{
-		Map();
+		Game.Map();
 		var hinge = new GameObject("Hinge");
 		var gate = new GameObject("Gate");
 		gate.AddComponent<BoxCollider>();
 		gate.AddComponent<DoorOpenClose>();
 		gate.transform.parent = hinge.transform;
-		var it = MakeInteract();
+		var it = Game.Spot<Interact>();
 		it.descriptionOnExamine = new[] { "" }; it.descriptionIndexOnExamine = new[] { 60 };
 		it.requiredItemstoActivate = new[] { 3, 4 };
 		it.descriptionOnUseSucces = new[] { "" }; it.descriptionIndexOnUseSucces = new[] { 62 };
 		it.descriptionAfter = new[] { "" }; it.descriptionIndexAfter = new[] { 66 };
 		it.idToUnlock = 8; it.objToWake = gate;
 		Engine.Frame();
-		Key(KeyCode.E);
-		Assert.Equal(T(60), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(60), Game.Said());
 		Menus.AddItem(3);
-		Hold(4);
-		Key(KeyCode.Q);
-		Assert.Equal(T(62), Said(0.2f));
+		Game.UseItem(4);
+		Assert.Equal(T(62), Game.Said(0.2f));
 		Assert.Equal(1, GlobalVariables.eventsDone[8]);
 		Assert.False(Has(4));
 		Assert.True(Has(3));
@@ -158,16 +125,16 @@ public class PuzzleTests
 		Assert.Equal(90, Yaw(gate.transform));
 		Engine.Run(1.2f);
 		Assert.Equal(0, Yaw(gate.transform));
-		Key(KeyCode.E);
-		Assert.Equal(T(66), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(66), Game.Said());
 		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
 	public void J23_ValveFitsWithItem17ThenTurnsOnceAndLiftsTheBridge()
 	{
-		Map();
-		var put = Spot<ValvePut>("Examinable");
+		Game.Map();
+		var put = Game.Spot<ValvePut>();
 		var valve = new GameObject("Valve") { tag = "Examinable" };
 		valve.AddComponent<AudioSource>();
 		var turn = Game.InSight<ValveGirar>(valve);
@@ -176,59 +143,57 @@ public class PuzzleTests
 		turn.bridgeObj = new GameObject("Bridge");
 		turn.barricadeObj = new GameObject("Barricade");
 		Engine.Frame();
-		Hold(17);
-		Key(KeyCode.Q);
-		Assert.Equal(T(62), Said());
+		Game.UseItem(17);
+		Assert.Equal(T(62), Game.Said());
 		Assert.False(Has(17));
 		Assert.True(put == null);
-		Key(KeyCode.E);
-		Assert.Equal(T(65), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(65), Game.Said());
 		Engine.Run(1.4f);
 		Assert.Equal(6, turn.bridgeObj.transform.position.y, 3);
 		Assert.True(turn.barricadeObj == null);
-		Key(KeyCode.E);
-		Assert.Equal(T(66), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(66), Game.Said());
 		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
 	public void J24_LeverBringsPowerBackOnceAndItem19PutsTheFireOut()
 	{
-		Map();
-		var lever = Spot<Lever>("Examinable");
+		Game.Map();
+		var lever = Game.Spot<Lever>();
 		lever.gameObject.AddComponent<AudioSource>();
 		lever.obj2destroy = new GameObject("Obstacle");
 		Engine.Frame();
-		Key(KeyCode.E);
-		Assert.Equal(T(77), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(77), Game.Said());
 		Assert.Contains("sounds/Lever", Engine.SoundsPlayed);
 		Assert.Equal(174, lever.transform.localEulerAngles.x, 3);
 		Assert.True(lever.obj2destroy == null);
-		Key(KeyCode.E);
-		Assert.Equal(T(121), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(121), Game.Said());
 		Away(lever.gameObject);
-		var lift = Spot<Elevator>("Examinable");
+		var lift = Game.Spot<Elevator>();
 		var cabin = new GameObject("Cabin") { transform = { position = lift.transform.position } };
 		cabin.AddComponent<AudioSource>();
 		lift.transform.parent = cabin.transform;
 		float y = cabin.transform.position.y;
 		Engine.Frame();
-		Key(KeyCode.E);
+		Game.Key(KeyCode.E);
 		Assert.Equal(Color.black, Camera.main.backgroundColor);
 		Engine.Run(3.2f);
 		lift.SendMessage("Use", 0);
 		Engine.Run(3.2f);
 		Assert.Equal(y - 5, cabin.transform.position.y, 3);
-		var fire = Spot<FireOff>("Examinable");
+		var fire = Game.Spot<FireOff>();
 		fire.gameObject.AddComponent<ParticleEmitter>();
 		Engine.Frame();
-		Hold(19);
-		Key(KeyCode.Q);
-		Assert.Equal(T(95), Said());
+		Game.UseItem(19);
+		Assert.Equal(T(95), Game.Said());
 		Assert.False(fire.particleEmitter.emit);
 		Assert.False(Has(19));
 		Away(fire.gameObject);
-		var button = Spot<CellOpenButton>("Examinable");
+		var button = Game.Spot<CellOpenButton>();
 		button.gameObject.AddComponent<AudioSource>();
 		var console = button.consoleTextRef = new GameObject("Console");
 		console.AddComponent<MeshRenderer>();
@@ -240,23 +205,23 @@ public class PuzzleTests
 		Engine.Frame();
 		Assert.Equal(T(83), text.text);
 		Assert.Equal(Color.red, console.renderer.material.color);
-		Key(KeyCode.E);
+		Game.Key(KeyCode.E);
 		Engine.Run(0.2f);
 		Assert.Contains("sounds/Alarm", Engine.SoundsPlayed);
 		Assert.Equal(T(84), text.text);
 		Assert.Equal(Color.green, console.renderer.material.color);
 		Assert.All(gates, g => Assert.True(g.transform.position.x == -1.5f && g.collider == null));
 		Assert.True(button.nShadowRef == null);
-		Key(KeyCode.E);
-		Assert.Equal(T(66), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(66), Game.Said());
 		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
 	public void J25_ManikinBurnsAfterItems14Then16()
 	{
-		Map();
-		var man = Spot<HangedManikin>("Examinable");
+		Game.Map();
+		var man = Game.Spot<HangedManikin>();
 		man.gameObject.AddComponent<AudioSource>();
 		var body = new GameObject("Body");
 		body.AddComponent<MeshRenderer>();
@@ -264,29 +229,27 @@ public class PuzzleTests
 		man.mTexture = new Texture2D();
 		man.eliminate = new GameObject("Rope");
 		Engine.Frame();
-		Key(KeyCode.E);
-		Assert.Equal(T(134), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(134), Game.Said());
 		Menus.AddItem(16);
-		Hold(14);
-		Key(KeyCode.Q);
-		Assert.Equal(T(136), Said(0.5f));
+		Game.UseItem(14);
+		Assert.Equal(T(136), Game.Said(0.5f));
 		Assert.Same(man.mTexture, body.renderer.material.mainTexture);
 		Assert.False(Has(14));
-		Hold(16);
-		Key(KeyCode.Q);
-		Assert.Equal(T(138), Said());
+		Game.UseItem(16);
+		Assert.Equal(T(138), Game.Said());
 		Assert.True(man.audio.loop);
 		Assert.Equal(0.15f, RenderSettings.fogDensity);
 		Assert.True(man.eliminate == null);
 		Assert.Contains(Engine.SceneObjects, g => g.name.StartsWith("FIRE"));
-		Key(KeyCode.E);
-		Assert.Equal(T(139), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(139), Game.Said());
 		Away(man.gameObject);
-		var rope = Spot<FinalRopeFix>("Examinable");
+		var rope = Game.Spot<FinalRopeFix>();
 		var knot = new GameObject("Knot").AddComponent<Got>();
 		knot.transform.parent = rope.transform;
 		Engine.Frame();
-		Key(KeyCode.E);
+		Game.Key(KeyCode.E);
 		Assert.Equal(99, knot.item);
 		Assert.Empty(Engine.Errors);
 	}
@@ -294,7 +257,7 @@ public class PuzzleTests
 	[Fact]
 	public void J26_KeypadCodeOpensTheGrandparentAndLocks()
 	{
-		Map();
+		Game.Map();
 		var gate = new GameObject("Gate");
 		gate.transform.position = new Vector3(-10, 0, 0);
 		gate.AddComponent<BoxCollider>();
@@ -304,39 +267,32 @@ public class PuzzleTests
 		var pad = new GameObject("Pad");
 		pad.AddComponent<AudioSource>();
 		pad.transform.parent = gate.transform;
-		Func<KeyPadType, int, GameObject> button = (type, n) =>
+		Func<KeyPadType, int, KeyPad> button = (type, n) =>
 		{
 			var b = new GameObject(type + "" + n) { tag = "Examinable" };
 			b.transform.parent = pad.transform;
 			b.transform.position = new Vector3(10 + n, -20, 0);
 			var k = b.AddComponent<KeyPad>(); k.ThisIsA = type; k.numero = n;
-			return b;
+			return k;
 		};
 		var display = button(KeyPadType.T3D, 0);
-		display.AddComponent<TextMesh>();
-		GameObject b3 = button(KeyPadType.BNumber, 3), b7 = button(KeyPadType.BNumber, 7), b2 = button(KeyPadType.BNumber, 2);
-		GameObject del = button(KeyPadType.BDel, 20), enter = button(KeyPadType.BEnter, 21);
-		Action<GameObject> tap = b =>
-		{
-			var p = b.transform.position;
-			Game.InSight<KeyPad>(b);
-			Key(KeyCode.E);
-			b.transform.position = p;
-		};
+		display.gameObject.AddComponent<TextMesh>();
+		KeyPad b3 = button(KeyPadType.BNumber, 3), b7 = button(KeyPadType.BNumber, 7), b2 = button(KeyPadType.BNumber, 2);
+		KeyPad del = button(KeyPadType.BDel, 20), enter = button(KeyPadType.BEnter, 21);
 		Engine.Frame();
 		string Shown() { return display.GetComponent<TextMesh>().text; }
-		tap(b3); tap(b7);
+		Game.Use(b3); Game.Use(b7);
 		Assert.Equal("3 7 - ", Shown());
-		tap(del);
+		Game.Use(del);
 		Assert.Equal("3 - - ", Shown());
-		tap(enter);
+		Game.Use(enter);
 		Assert.Equal("- - - ", Shown());
-		tap(b3); tap(b7); tap(b2); tap(enter);
+		Game.Use(b3); Game.Use(b7); Game.Use(b2); Game.Use(enter);
 		Engine.Run(0.3f);
 		Assert.Equal(270, Yaw(gate.transform));
 		Assert.Contains("sounds/RodarReja", Engine.SoundsPlayed);
-		tap(b2);
-		Assert.Equal("The door is already open...", Said());
+		Game.Use(b2);
+		Assert.Equal("The door is already open...", Game.Said());
 		Assert.Equal("3 7 2 ", Shown());
 		Assert.Empty(Engine.Errors);
 	}
@@ -344,15 +300,14 @@ public class PuzzleTests
 	[Fact]
 	public void Door_EmptyHandOnlyAndNoSecondSwing()
 	{
-		Map();
+		Game.Map();
 		var door = MakeDoor();
 		Engine.Frame();
-		Hold(5);
-		Key(KeyCode.Q);
+		Game.UseItem(5);
 		Engine.Run(0.3f);
 		Assert.Equal(0, Yaw(door));
 		Assert.Null(Menus.Holder[0]);
-		Key(KeyCode.E);
+		Game.Key(KeyCode.E);
 		Engine.Frame();
 		door.SendMessage("Use", 0);
 		Engine.Run(0.3f);
@@ -363,36 +318,32 @@ public class PuzzleTests
 	[Fact]
 	public void Door_KeyedLockRules()
 	{
-		Map();
+		Game.Map();
 		var door = MakeDoor(5);
 		Engine.Frame();
-		Key(KeyCode.E);
-		Assert.Equal(T(44), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(44), Game.Said());
 		Assert.Contains("sounds/doorTry", Engine.SoundsPlayed);
 		Menus.AddItem(5);
-		Hold(6);
-		Key(KeyCode.Q);
-		Assert.Equal(T(72), Said());
+		Game.UseItem(6);
+		Assert.Equal(T(72), Game.Said());
 		Assert.Equal(0, Yaw(door));
-		Hold(5);
-		Key(KeyCode.Q);
-		Assert.Contains(Said(), new[] { T(54), T(116), T(69) });
+		Game.UseItem(5);
+		Assert.Contains(Game.Said(), new[] { T(54), T(116), T(69) });
 		Assert.Contains("sounds/doorUnlock", Engine.SoundsPlayed);
 		Assert.Equal(270, Yaw(door));
 		Assert.True(Has(5) && Has(6));
-		Hold(6);
-		Key(KeyCode.Q);
+		Game.UseItem(6);
 		Engine.Run(0.3f);
 		Assert.Equal(0, Yaw(door));
-		Key(KeyCode.E);
+		Game.Key(KeyCode.E);
 		Engine.Run(0.3f);
 		Assert.Equal(270, Yaw(door));
 
 		Away(door.transform.parent.gameObject);
 		var consuming = MakeDoor(7, true);
 		Engine.Frame();
-		Hold(7);
-		Key(KeyCode.Q);
+		Game.UseItem(7);
 		Engine.Run(0.3f);
 		Assert.False(Has(7));
 		Assert.Equal(270, Yaw(consuming));
@@ -400,8 +351,8 @@ public class PuzzleTests
 		Away(consuming.transform.parent.gameObject);
 		var jammed = MakeDoor(-2);
 		Engine.Frame();
-		Key(KeyCode.E);
-		Assert.Contains(Said(), new[] { T(43), T(44), T(45), T(46) });
+		Game.Key(KeyCode.E);
+		Assert.Contains(Game.Said(), new[] { T(43), T(44), T(45), T(46) });
 		Assert.Equal(0, Yaw(jammed));
 		Assert.Empty(Engine.Errors);
 	}
@@ -409,25 +360,23 @@ public class PuzzleTests
 	[Fact]
 	public void Interact_LockedUntilRequiredEventThenWrongItemFails()
 	{
-		Map();
-		var it = MakeInteract();
+		Game.Map();
+		var it = Game.Spot<Interact>();
 		it.requiredID = 7; it.idToUnlock = 8;
 		it.descriptionIfLocked = new[] { "" }; it.descriptionIndexIfLocked = new[] { 44 };
 		it.descriptionOnExamine = new[] { "" }; it.descriptionIndexOnExamine = new[] { 60 };
 		it.descriptionOnUseFailed = new[] { "" }; it.descriptionIndexOnUseFailed = new[] { 72 };
 		it.requiredItemstoActivate = new[] { 5 };
 		Engine.Frame();
-		Hold(5);
-		Key(KeyCode.Q);
-		Assert.Equal(T(44), Said());
+		Game.UseItem(5);
+		Assert.Equal(T(44), Game.Said());
 		Assert.True(Has(5));
 		Assert.Equal(0, GlobalVariables.eventsDone[8]);
 		GlobalVariables.eventsDone[7] = 1;
-		Key(KeyCode.E);
-		Assert.Equal(T(60), Said());
-		Hold(6);
-		Key(KeyCode.Q);
-		Assert.Equal(T(72), Said());
+		Game.Key(KeyCode.E);
+		Assert.Equal(T(60), Game.Said());
+		Game.UseItem(6);
+		Assert.Equal(T(72), Game.Said());
 		Assert.True(Has(6));
 		Assert.Equal(0, GlobalVariables.eventsDone[8]);
 		Assert.Empty(Engine.Errors);
@@ -436,16 +385,15 @@ public class PuzzleTests
 	[Fact]
 	public void Interact_AllItemsUnlockRemovesOnlyMarkedOnes()
 	{
-		Map();
-		var it = MakeInteract();
+		Game.Map();
+		var it = Game.Spot<Interact>();
 		it.AllOrSingle = true; it.idToUnlock = 9;
 		it.requiredItemstoActivate = new[] { 11, 12 }; it.itemsToRemove = new[] { 1, 0 };
 		it.descriptionOnUseSucces = new[] { "" }; it.descriptionIndexOnUseSucces = new[] { 69 };
 		Engine.Frame();
 		Menus.AddItem(12);
-		Hold(11);
-		Key(KeyCode.Q);
-		Assert.Equal(T(69), Said());
+		Game.UseItem(11);
+		Assert.Equal(T(69), Game.Said());
 		Assert.False(Has(11));
 		Assert.True(Has(12));
 		Assert.Equal(1, GlobalVariables.eventsDone[9]);
@@ -455,16 +403,15 @@ public class PuzzleTests
 	[Fact]
 	public void Interact_UnlockEffects()
 	{
-		Map();
-		var it = MakeInteract();
+		Game.Map();
+		var it = Game.Spot<Interact>();
 		it.requiredItemstoActivate = new[] { 5 };
 		it.itemToReturn = 9; it.animationToPlay = "Open"; it.destroyCollider = true; it.destroyTrigger = true;
 		var anim = it.gameObject.AddComponent<Animation>();
 		anim.clip = new AnimationClip { name = "Idle", length = 1 };
 		anim.clip = new AnimationClip { name = "Open", length = 1 };
 		Engine.Frame();
-		Hold(5);
-		Key(KeyCode.Q);
+		Game.UseItem(5);
 		Assert.False(Has(5));
 		Assert.True(Has(9));
 		Assert.Contains("sounds/PickUp", Engine.SoundsPlayed);
@@ -473,11 +420,10 @@ public class PuzzleTests
 		Assert.Equal("Untagged", it.tag);
 		Assert.True(it != null);
 
-		var gone = MakeInteract();
+		var gone = Game.Spot<Interact>();
 		gone.requiredItemstoActivate = new[] { 6 }; gone.destroyAfter = true;
 		Engine.Frame();
-		Hold(6);
-		Key(KeyCode.Q);
+		Game.UseItem(6);
 		Assert.True(gone == null);
 		Assert.False(Has(6));
 		Assert.Empty(Engine.Errors);

@@ -27,8 +27,7 @@ public class SewerTests
 			rooms[i].fila = 1 + i / 2; rooms[i].columna = 1 + i % 2;
 		}
 		Engine.Frame();
-		Engine.Press(KeyCode.E);
-		Engine.Frame();
+		Game.Key(KeyCode.E);
 		Engine.Run(0.2f);
 		Assert.Equal(90, rooms[0].transform.localEulerAngles.y, 3);
 		Assert.Equal(90, rooms[1].transform.localEulerAngles.y, 3);

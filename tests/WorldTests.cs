@@ -4,17 +4,6 @@ using Xunit;
 
 public class WorldTests
 {
-	static Transform Player { get { return Camera.main.transform.parent; } }
-	static GameObject Named(string name) { return Engine.SceneObjects.LastOrDefault(g => g.name == name); }
-
-	static GameObject Zone(string name, Vector3 at)
-	{
-		var go = new GameObject(name);
-		go.transform.position = at;
-		go.AddComponent<BoxCollider>().isTrigger = true;
-		return go;
-	}
-
 	[Fact]
 	public void J2_LanguageSetsTextsSpeedsAndPictures()
 	{
@@ -24,7 +13,7 @@ public class WorldTests
 			Game.Start("Menu", lang);
 			TextList.langs = new string[999]; TextList.textSpeed = 0; TextList.creditsSpeed = new float[2]; TextList.cartelBosqueName = null;
 			Engine.Frame();
-			Assert.Equal(newGame, Named("New Game").guiText.text);
+			Assert.Equal(newGame, Game.Find("New Game").guiText.text);
 			Assert.Equal(speeds, new[] { TextList.textSpeed, TextList.creditsSpeed[0], TextList.creditsSpeed[1] });
 			Engine.LoadLevel("Parking");
 			var pic = new GameObject("GameControls");
@@ -53,13 +42,13 @@ public class WorldTests
 	public void J36_ShadowComesWithTensionChasesAndGoes()
 	{
 		Game.Start("Parking");
-		var spawn = Zone("ShadowZone", new Vector3(5, 1, 0)).AddComponent<ShadowTrigger>();
+		var spawn = Game.Zone(5, 0).AddComponent<ShadowTrigger>();
 		spawn.delay = 1; spawn.posicion = new Vector3(20, 1, 0);
 		var door = new GameObject("PrisonDoor");
 		door.AddComponent<AudioSource>().clip = (AudioClip)Resources.Load("sounds/doorTry");
 		door.AddComponent<ShadowHitingPrisionDoor>();
 		Engine.Frame();
-		Player.position = new Vector3(5, 1, 0);
+		Game.Player.position = new Vector3(5, 1, 0);
 		Engine.Run(0.9f);
 		Assert.True(ShadowTrigger.shadowObj == null);
 		Engine.Run(0.2f);
@@ -73,7 +62,7 @@ public class WorldTests
 		Assert.Equal("sounds/M-Tension", MapMusic.musicObj.audio.clip.name);
 		Assert.Contains("sounds/M-Tension", Engine.SoundsPlayed);
 
-		var lever = Game.InSight<ShadowTrigger>(new GameObject("Lever") { tag = "Examinable" });
+		var lever = Game.Spot<ShadowTrigger>();
 		lever.trigger = elTrigger.OnUse; lever.accion = accionA.Despawn; lever.delay = 0.5f;
 		Engine.Frame();
 		Engine.Press(KeyCode.E);
@@ -97,19 +86,18 @@ public class WorldTests
 	public void ShadowTriggerAnswersOnlyItsOwnWayAndOnce()
 	{
 		Game.Start("Parking");
-		Game.InSight<ShadowTrigger>(Zone("EntryZone", Vector3.zero)).tag = "Examinable";
-		var onUse = Zone("UseZone", new Vector3(5, 1, 0)).AddComponent<ShadowTrigger>();
+		Game.InSight<ShadowTrigger>(Game.Zone(0, 0)).tag = "Examinable";
+		var onUse = Game.Zone(5, 0).AddComponent<ShadowTrigger>();
 		onUse.trigger = elTrigger.OnUse;
 		Engine.Frame();
-		Engine.Press(KeyCode.E);
-		Engine.Frame();
-		Player.position = new Vector3(5, 1, 0);
+		Game.Key(KeyCode.E);
+		Game.Player.position = new Vector3(5, 1, 0);
 		Engine.Run(0.1f);
-		Assert.Null(Named("SHADOW(Clone)"));
+		Assert.Null(Game.Find("SHADOW(Clone)"));
 		onUse.tag = "Examinable";
 		onUse.transform.position = new Vector3(5, 1.8f, 1.5f);
 		for (int i = 0; i < 3; i++) { Engine.Press(KeyCode.E); Engine.Run(0.1f); }
-		Assert.Single(Engine.SceneObjects, g => g.name == "SHADOW(Clone)");
+		Assert.Equal(1, Game.Count("SHADOW(Clone)"));
 	}
 
 	[Fact]
@@ -134,14 +122,9 @@ public class WorldTests
 		floor.AddComponent<cy>().elmat = mat;
 		var tile = new GameObject("Tile");
 		tile.AddComponent<MeshRenderer>(); tile.transform.parent = floor.transform;
-		var gate = new GameObject("Gate");
-		gate.AddComponent<ChurchGatePA>();
-		var parts = new[] { "LeafA", "LeafB", "Bar" }.Select(n => new GameObject(n)).ToArray();
-		foreach (var p in parts) p.transform.parent = gate.transform;
-		parts[0].AddComponent<ChurchGateSon>().aorB = true;
-		parts[1].AddComponent<ChurchGateSon>();
-		parts[2].AddComponent<cz>();
-		var lever = Game.InSight<WakeObject>(new GameObject("Lever") { tag = "Examinable" });
+		var gate = Game.Gate();
+		var parts = new[] { 0, 1, 2 }.Select(i => gate.transform.GetChild(i).gameObject).ToArray();
+		var lever = Game.Spot<WakeObject>();
 		lever.trigger = elTrigger.OnUse; lever.delay = 0.5f; lever.targetObj = relay;
 		Engine.Frame();
 		Engine.Press(KeyCode.E);
@@ -150,7 +133,7 @@ public class WorldTests
 		Engine.Run(0.2f);
 		Assert.True(relay == null);
 
-		var button = Game.InSight<masiveActivate>(new GameObject("Switch") { tag = "Examinable" }, 0.8f);
+		var button = Game.Spot<masiveActivate>("Examinable", 0.8f);
 		button.objects2Activate = new[] { alarm, stopper, door, padlock, floor, gate };
 		Engine.Frame();
 		float spin = turbine.transform.localEulerAngles.y;
@@ -161,7 +144,7 @@ public class WorldTests
 		Assert.Equal(0.8f, door.transform.localPosition.x, 3);
 		Assert.True(padlock == null);
 		Assert.Same(mat, tile.renderer.material);
-		Assert.Equal(15, Named("ItemRemote(Clone)").GetComponent<PickItem>().itemId);
+		Assert.Equal(15, Game.Find("ItemRemote(Clone)").GetComponent<PickItem>().itemId);
 		Assert.Equal(90, parts[0].transform.localEulerAngles.y, 3);
 		Assert.Equal(270, parts[1].transform.localEulerAngles.y, 3);
 		Assert.True(parts[2] == null && gate);
@@ -179,11 +162,11 @@ public class WorldTests
 	public void J38_AtmosphereFollowsThePlayer()
 	{
 		Game.Start("Parking");
-		var zone = Zone("FogZone", new Vector3(5, 1, 0));
+		var zone = Game.Zone(5, 0);
 		var fog = zone.AddComponent<ChangeFog>();
 		fog.once = true; fog.newFog = 0.05f;
 		zone.AddComponent<ChangeCamBack>().newColor = Color.red;
-		var soul = Zone("Soul", new Vector3(5, 1, 0));
+		var soul = Game.Zone(5, 0);
 		soul.AddComponent<MeshRenderer>().material.color = new Color(1, 1, 1, 0);
 		var pics = new[] { new Texture2D(), new Texture2D(), new Texture2D() };
 		soul.AddComponent<LostSoul>().pics = pics;
@@ -197,7 +180,7 @@ public class WorldTests
 		var hall = new GameObject("Corridor");
 		hall.AddComponent<Corridor>();
 		Camera.main.gameObject.AddComponent<Culling>();
-		Player.localEulerAngles = new Vector3(0, 30, 0);
+		Game.Player.localEulerAngles = new Vector3(0, 30, 0);
 		Camera.main.transform.localEulerAngles = new Vector3(20, 0, 0);
 		Engine.Frame();
 		Assert.Equal(200, Camera.main.layerCullDistances[9]);
@@ -206,7 +189,7 @@ public class WorldTests
 		Assert.Equal(0, look.transform.eulerAngles.x, 2);
 		Assert.Equal(30, look.transform.eulerAngles.y, 2);
 
-		Player.position = new Vector3(5, 1, 0);
+		Game.Player.position = new Vector3(5, 1, 0);
 		Engine.Run(0.1f);
 		Assert.Equal(0.05f, RenderSettings.fogDensity);
 		Assert.Equal(Color.red, Camera.main.backgroundColor);
@@ -216,19 +199,19 @@ public class WorldTests
 		Engine.Run(3);
 		Assert.True(soul == null);
 		Assert.Contains("sounds/PianoHit", Engine.SoundsPlayed);
-		Player.position = Vector3.zero;
+		Game.Player.position = Vector3.zero;
 		Engine.Frame();
 		RenderSettings.fogDensity = 0.01f;
-		Player.position = new Vector3(5, 1, 0);
+		Game.Player.position = new Vector3(5, 1, 0);
 		Engine.Run(0.1f);
 		Assert.Equal(0.01f, RenderSettings.fogDensity);
 		Assert.Equal(-0.15f * Engine.frameCount, boat.transform.position.x, 2);
 
-		Player.position = new Vector3(303.3677f, 1, 0);
+		Game.Player.position = new Vector3(303.3677f, 1, 0);
 		Engine.Frame();
 		Assert.Equal(13.1f, hall.transform.localEulerAngles.x, 2);
 		Camera.main.GetComponent<Examine>().StartCoroutine(Menus.Scare());
-		var vignette = Named("Vignette(Clone)");
+		var vignette = Game.Find("Vignette(Clone)");
 		Engine.Run(0.24f);
 		Assert.Equal(76.8f, Camera.main.fieldOfView, 3);
 		Engine.Run(3.5f);
@@ -243,19 +226,19 @@ public class WorldTests
 		Game.Start("Parking");
 		var hall = new GameObject("Corridor");
 		hall.AddComponent<Corridor>();
-		var soul = Zone("Soul", new Vector3(5, 1, 0));
+		var soul = Game.Zone(5, 0);
 		soul.AddComponent<MeshRenderer>();
 		soul.AddComponent<LostSoul>().pics = new[] { new Texture2D() };
 		var crate = new GameObject("Crate");
 		crate.AddComponent<BoxCollider>();
 		Engine.Frame();
 		crate.transform.position = new Vector3(5, 1, 0);
-		Player.position = new Vector3(350, 1, 0);
+		Game.Player.position = new Vector3(350, 1, 0);
 		Engine.Run(0.5f);
 		Assert.True(soul.collider);
 		Assert.Equal(0, hall.transform.localEulerAngles.x);
 		GlobalVariables.isPlayerDead = true;
-		Player.position = new Vector3(303.3677f, 1, 0);
+		Game.Player.position = new Vector3(303.3677f, 1, 0);
 		Engine.Frame();
 		Assert.Equal(0, hall.transform.localEulerAngles.x);
 	}
@@ -266,13 +249,13 @@ public class WorldTests
 		Game.Start("Parking");
 		var test = new GameObject("TESTLock");
 		test.AddComponent<GUIText>(); test.AddComponent<TESTLock>().lala = true;
-		var box = Game.InSight<BoxCollider>(new GameObject("Box") { tag = "Examinable" });
+		var box = Game.Spot<BoxCollider>();
 		Engine.Run(0.1f);
 		Assert.Equal("lockInv = True", test.guiText.text);
-		Assert.Single(Engine.SceneObjects, g => g.name == "ActionCursor(Clone)");
+		Assert.Equal(1, Game.Count("ActionCursor(Clone)"));
 		box.transform.position = new Vector3(0, 50, 0);
 		Engine.Frame();
-		Assert.Null(Named("ActionCursor(Clone)"));
+		Assert.Null(Game.Find("ActionCursor(Clone)"));
 
 		var slot = new GameObject("InvSlotCombine");
 		slot.AddComponent<GUITexture>();
@@ -285,9 +268,9 @@ public class WorldTests
 
 		var cam = Camera.main.GetComponent<Examine>();
 		cam.StartCoroutine(Msc.Fade(2, true));
-		var fade = Named("VignetteBlack(Clone)").animation;
+		var fade = Game.Find("VignetteBlack(Clone)").animation;
 		cam.StartCoroutine(Msc.DesFade(1));
-		var clear = Named("VignetteBlack(Clone)").animation;
+		var clear = Game.Find("VignetteBlack(Clone)").animation;
 		Assert.True(fade.isPlaying && clear.isPlaying);
 		Assert.Equal(0.5f, fade["Fade2Black"].speed);
 		Assert.Equal(-1, clear["Fade2Black"].speed);
@@ -310,13 +293,12 @@ public class WorldTests
 	[Fact]
 	public void FadesKeepOrDropTheirPictureAsAsked()
 	{
-		Game.Start("Parking");
-		Engine.Frame();
+		Game.Map();
 		var slot = new GameObject("Slot");
 		slot.AddComponent<GUITexture>();
 		slot.AddComponent<FadeKill>().Fade(0);
 		Camera.main.GetComponent<Examine>().StartCoroutine(Msc.Fade(1, false));
-		var fade = Named("VignetteBlack(Clone)");
+		var fade = Game.Find("VignetteBlack(Clone)");
 		Engine.Run(2);
 		Assert.True(slot == null);
 		Assert.True(fade);
