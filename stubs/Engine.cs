@@ -105,7 +105,6 @@ namespace UnityEngine
 			foreach (var b in Running()) Call(b, "Update");
 			Resume(c => c.waitingOn == null
 				|| (c.waitingOn is WaitForSeconds && time + 1e-6 >= c.resumeAt)
-				|| (c.waitingOn is Coroutine && ((Coroutine)c.waitingOn).done)
 				|| !(c.waitingOn is YieldInstruction));
 
 			foreach (var b in Running()) Call(b, "LateUpdate");
