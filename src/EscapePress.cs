@@ -108,6 +108,7 @@ public class EscapePress : MonoBehaviour {
 		
 		Destroy(objs[0].gameObject);
 		Destroy(objs[1].gameObject);
+		Destroy(thisObj);
 		isWaitting = false;
 	}
 	

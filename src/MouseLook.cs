@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The camera's mouse look: Mouse X turns the player (the camera's parent) about y and Mouse Y
-/// tilts the camera about x. Msc.EnableMouseLook sends Freeze and InvertYFix sends SetInvertY.
+/// tilts the camera about x, at most 60° up or down. Msc.EnableMouseLook sends Freeze and
+/// InvertYFix sends SetInvertY.
 /// </summary>
 [System.Serializable]
 public class MouseLook : MonoBehaviour {
@@ -18,7 +19,8 @@ public class MouseLook : MonoBehaviour {
 		turn.y = turn.y + Input.GetAxis("Mouse X") * sensitivityX;
 		transform.parent.localEulerAngles = turn;
 		Vector3 tilt = transform.localEulerAngles;
-		tilt.x = tilt.x - Input.GetAxis("Mouse Y") * sensitivityY * invertY;
+		if(tilt.x > 180) tilt.x = tilt.x - 360;
+		tilt.x = Mathf.Clamp(tilt.x - Input.GetAxis("Mouse Y") * sensitivityY * invertY, -60, 60);
 		transform.localEulerAngles = tilt;
 	}
 

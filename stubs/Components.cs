@@ -150,12 +150,18 @@ namespace UnityEngine
 
 		public bool SetDestination(Vector3 target) { destination = target; moving = true; return true; }
 
-		/// <summary>Moves straight toward the destination at its speed.</summary>
+		/// <summary>Moves straight toward the destination at its speed, turned (yaw only) to face where it walks.</summary>
 		internal override void Tick()
 		{
 			if (!moving || !enabled) return;
 			Vector3 towards = destination - transform.position;
 			float step = speed * Engine.Step;
+			if (towards.x != 0 || towards.z != 0)
+			{
+				Vector3 facing = transform.eulerAngles;
+				facing.y = (float)(Math.Atan2(towards.x, towards.z) * 180 / Math.PI);
+				transform.eulerAngles = facing;
+			}
 			transform.position = towards.magnitude <= step ? destination : transform.position + towards.normalized * step;
 		}
 	}

@@ -238,6 +238,8 @@ namespace UnityEngine
 				{
 					Collider a = colliders[i], b = colliders[j];
 					if (!(a.isTrigger || b.isTrigger) || a.gameObject == b.gameObject || !Physics.Overlap(a, b)) continue;
+					// As in Unity, only a moving body raises it: the player's CharacterMotor.
+					if (!a.GetComponent<CharacterMotor>() && !b.GetComponent<CharacterMotor>()) continue;
 					var key = a.instanceId < b.instanceId ? (a, b) : (b, a);
 					now.Add(key);
 					if (touching.Contains(key)) continue;

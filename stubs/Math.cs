@@ -161,6 +161,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Floor(float f) { return (float)Math.Floor(f); }
+		public static float Clamp(float value, float min, float max) { return Math.Min(Math.Max(value, min), max); }
 	}
 
 	public static class Random

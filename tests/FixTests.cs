@@ -13,7 +13,9 @@ public class FixTests
 		target.AddComponent<OnWakeCall>().destroyObj = true;
 		var wake = Game.Zone(0, 5).AddComponent<WakeObject>();
 		wake.trigger = elTrigger.OntriggerEnter; wake.delay = 1; wake.targetObj = target;
-		Engine.Frame();
+		wake.transform.position = new Vector3(0, 0.3f, 5);
+		Engine.Run(1.5f);
+		Assert.True(target);
 		Game.Player.position = new Vector3(0, 1, 5);
 		Engine.Run(0.5f);
 		Assert.True(target);

@@ -186,8 +186,10 @@ public class MapFlowTests
 		Assert.Equal(fog + 0.02f, RenderSettings.fogDensity, 5);
 		Walk(40, 40); Walk(0, 0); Walk(40, 40);
 		Assert.Equal(47, hangedRef.transform.position.z, 3);
-		Walk(50, 50); Engine.Run(0.5f); Walk(0, 0); Walk(50, 50); Engine.Run(0.5f);
+		int hits = Engine.SoundsPlayed.Count(s => s == "sounds/PianoHit");
+		Walk(50, 50); Walk(0, 0); Walk(50, 50); Engine.Run(0.5f); Walk(0, 0); Walk(50, 50); Engine.Run(0.5f);
 		Assert.Equal(1, toiletRef.transform.position.y, 3);
+		Assert.Equal(hits + 1, Engine.SoundsPlayed.Count(s => s == "sounds/PianoHit"));
 		Game.Player.position = new Vector3(0, -700, 0);
 		Engine.Run(1.1f);
 		Near(new Vector3(5, 0.8f, 5), Game.Player.position);
@@ -257,6 +259,7 @@ public class MapFlowTests
 		Assert.True(MapMusic.musicObj.audio.volume < volume);
 		Engine.Run(2.1f);
 		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
@@ -286,12 +289,12 @@ public class MapFlowTests
 	public void J33_WeaponTouchKillsAndCages()
 	{
 		Game.Start("Parking");
-		Game.Zone(20, 20).AddComponent<KillOnTouch>();
+		Game.Player.gameObject.AddComponent<KillOnTouch>();
 		var axe = new GameObject("Axe") { tag = "Weapon" };
-		axe.AddComponent<BoxCollider>();
+		axe.AddComponent<BoxCollider>().isTrigger = true;
 		axe.transform.position = new Vector3(-20, 1, -20);
 		Engine.Run(0.1f);
-		axe.transform.position = new Vector3(20, 1, 20);
+		axe.transform.position = Game.Player.position;
 		Engine.Frame();
 		var hood = Game.Find("Capucha(Clone)");
 		Assert.NotNull(hood);
@@ -305,12 +308,13 @@ public class MapFlowTests
 	public void DeathComesOnlyFromWeaponsCloseTorturersAndTheFirstVoice()
 	{
 		Game.Start("Parking");
-		Game.Zone(20, 20).AddComponent<KillOnTouch>();
+		Game.Player.gameObject.AddComponent<KillOnTouch>();
+		Game.Zone(20, 20);
 		var torturer = new GameObject("Torturer");
 		torturer.transform.position = new Vector3(0, 1.4f, 1.5f);
 		torturer.AddComponent<TorturerWeapon>();
 		var axe = new GameObject("Axe") { tag = "Weapon" };
-		axe.AddComponent<BoxCollider>();
+		axe.AddComponent<BoxCollider>().isTrigger = true;
 		axe.transform.position = new Vector3(-20, 1, -20);
 		Engine.Frame();
 		Walk(20, 20);
@@ -318,7 +322,7 @@ public class MapFlowTests
 		Assert.Null(Game.Find("Capucha(Clone)"));
 		torturer.transform.position = new Vector3(0, 1.4f, 1.0f);
 		Engine.Frame();
-		axe.transform.position = new Vector3(20, 1, 20);
+		axe.transform.position = Game.Player.position;
 		Engine.Frame();
 		Assert.Equal(1, Game.Count("Capucha(Clone)"));
 

@@ -104,6 +104,12 @@ public class PlayerTests
 		Engine.Axis("Mouse Y", 1);
 		Engine.Frame();
 		Assert.Equal(15, cam.localEulerAngles.x, 3);
+		Engine.Axis("Mouse Y", 8);
+		Engine.Frame();
+		Assert.Equal(60, cam.localEulerAngles.x, 3);
+		Engine.Axis("Mouse Y", -16);
+		Engine.Frame();
+		Assert.Equal(300, cam.localEulerAngles.x, 3);
 		Msc.EnableMouseLook(false);
 		Engine.Axis("Mouse X", 2);
 		Engine.Frame();

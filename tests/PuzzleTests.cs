@@ -56,6 +56,22 @@ public class PuzzleTests
 	}
 
 	[Fact]
+	public void ChasingShadowOpensTheDoorAheadOfIt()
+	{
+		Game.Map();
+		var door = MakeDoor();
+		door.transform.parent.position = new Vector3(0, 1.8f, 6);
+		var spawn = Game.Spot<ShadowTrigger>();
+		spawn.trigger = elTrigger.OnUse; spawn.posicion = new Vector3(0, 1.8f, 12);
+		Engine.Frame();
+		Game.Use(spawn);
+		Engine.Run(1.4f);
+		Assert.True(ShadowTrigger.shadowObj.transform.position.z > 6.5f);
+		Assert.Equal(270, Yaw(door));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void J22_SimpleMassActivateNewspaperAndMetroLimit()
 	{
 		Game.Map();
