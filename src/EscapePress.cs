@@ -24,18 +24,20 @@ public class EscapePress : MonoBehaviour {
 	/// The first Escape shows the prompt. A second Escape while isWaitting is true leaves the game.
 	/// </summary>
 	public static void ShowExit(){
-		thisObj = (GameObject)Instantiate(new GameObject() , Vector3.zero , Quaternion.identity);
-		// Animate runs on this added component, since a static method has no instance of its own.
-		thisObj.AddComponent(typeof(EscapePress));
-		
 		// Once End has set block, later calls show no prompt.
 		if(block)return;
 		
+		GameObject plantilla = new GameObject();
+		thisObj = (GameObject)Instantiate(plantilla , Vector3.zero , Quaternion.identity);
+		// Animate runs on this added component, since a static method has no instance of its own.
+		thisObj.AddComponent(typeof(EscapePress));
+		
 		
 		isWaitting = true;
-		objs[0] = (GameObject)Instantiate(new GameObject() , new Vector3(1,0,10) , Quaternion.identity);
+		objs[0] = (GameObject)Instantiate(plantilla , new Vector3(1,0,10) , Quaternion.identity);
 		// A black copy drawn behind the white text, with a z of 9 against 10.
-		objs[1] = (GameObject)Instantiate(new GameObject() , new Vector3(1,0,9) , Quaternion.identity);
+		objs[1] = (GameObject)Instantiate(plantilla , new Vector3(1,0,9) , Quaternion.identity);
+		Destroy(plantilla);
 		
 		objs[0].AddComponent(typeof(GUIText));
 		objs[1].AddComponent(typeof(GUIText));
@@ -98,6 +100,7 @@ public class EscapePress : MonoBehaviour {
 		
 		Destroy(objs[0].gameObject);
 		Destroy(objs[1].gameObject);
+		Destroy(gameObject);
 		isWaitting = false;
 	}
 	

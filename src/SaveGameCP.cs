@@ -18,8 +18,10 @@ public class SaveGameCP : MonoBehaviour {
 			EscapePress.font=font;
 			PlayerPrefs.SetString("CurrentMap",mapName);
 			PlayerPrefs.Save();
-			objs[0]=(GameObject)Instantiate(new GameObject(),new Vector3(1,0,10),Quaternion.identity);
-			objs[1]=(GameObject)Instantiate(new GameObject(),new Vector3(1,0,9),Quaternion.identity);
+			GameObject plantilla=new GameObject();
+			objs[0]=(GameObject)Instantiate(plantilla,new Vector3(1,0,10),Quaternion.identity);
+			objs[1]=(GameObject)Instantiate(plantilla,new Vector3(1,0,9),Quaternion.identity);
+			Destroy(plantilla);
 			objs[0].AddComponent(typeof(GUIText));
 			objs[1].AddComponent(typeof(GUIText));
 			objs[0].guiText.text=TextList.GetText(15);

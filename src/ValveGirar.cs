@@ -17,10 +17,12 @@ public class ValveGirar : MonoBehaviour {
 	public IEnumerator Girar(){
 		audio.PlayOneShot((AudioClip)Resources.Load("sounds/HandleRot"));
 		StartCoroutine_Auto(GrowWater());
-		// 120 steps of 3 degrees make one full turn. This runs alongside GrowWater.
+		// 120 steps of 3 degrees make one full turn. This runs alongside GrowWater. The angle counts
+		// from the start, since x read back past 90 degrees comes back folded.
+		Vector3 inicio = transform.localEulerAngles;
 		for(int i = 0; i < 120; i++){
 			yield return new WaitForFixedUpdate();
-			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x + 3, transform.localEulerAngles.y, transform.localEulerAngles.z);	
+			transform.localEulerAngles = new Vector3(inicio.x + (i + 1) * 3, inicio.y, inicio.z);	
 		}
 	}
 	

@@ -171,16 +171,15 @@ namespace UnityEngine
 	{
 		Vector3 localPos;
 		Quaternion localRot = Quaternion.identity;
-		Vector3? eulerHint = Vector3.zero;
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
-		public Quaternion localRotation { get { return localRot; } set { localRot = value; eulerHint = null; } }
+		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 		public Vector3 localEulerAngles
 		{
-			get { return eulerHint ?? localRot.eulerAngles; }
-			set { eulerHint = Quaternion.Normalize360(value); localRot = Quaternion.Euler(value); }
+			get { return localRot.eulerAngles; }
+			set { localRot = Quaternion.Euler(value); }
 		}
 
 		public Transform parent

@@ -6,6 +6,8 @@ using Xunit;
 public class MapFlowTests
 {
 	const string Exit = "Press ESC again to exit!";
+	// The save notice and the exit prompt leave no empty objects behind.
+	static bool Leftovers { get { return Engine.SceneObjects.Any(g => g.name.StartsWith("New Game Object")); } }
 
 	static bool Controls { get { return Game.Player.GetComponent<CharacterMotor>().canControl; } }
 	static void Near(Vector3 want, Vector3 got) { Assert.True(Vector3.Distance(want, got) < 0.01f, "at " + got); }
@@ -225,6 +227,7 @@ public class MapFlowTests
 		Assert.NotNull(Game.Find("Saving Progress"));
 		Engine.Run(0.1f);
 		Assert.Null(Game.Find("Saving Progress"));
+		Assert.False(Leftovers);
 
 		Game.Zone(20, 20).AddComponent<SaveGameCP>().mapName = "Sewers";
 		Engine.Frame();
@@ -234,6 +237,7 @@ public class MapFlowTests
 		Walk(0, 0); Walk(20, 20);
 		Engine.Run(2.5f);
 		Assert.Null(Game.Find("Trigger"));
+		Assert.False(Leftovers);
 		Walk(0, 0); Walk(20, 20);
 		Assert.Equal("Parking", PlayerPrefs.GetString("CurrentMap"));
 
@@ -254,6 +258,8 @@ public class MapFlowTests
 		Game.Key(KeyCode.Escape);
 		Assert.Null(Game.Find(Exit));
 		Assert.False(Controls);
+		Game.Key(KeyCode.Escape);
+		Assert.False(Leftovers);
 		float volume = MapMusic.musicObj.audio.volume;
 		Engine.Run(1);
 		Assert.True(MapMusic.musicObj.audio.volume < volume);
@@ -279,6 +285,7 @@ public class MapFlowTests
 		Assert.NotNull(Game.Find(Exit));
 		Engine.Run(2.5f);
 		Assert.Null(Game.Find(Exit));
+		Assert.False(Leftovers);
 		Engine.Press(KeyCode.Escape);
 		Engine.Run(4);
 		Assert.Equal("Parking", Application.loadedLevelName);

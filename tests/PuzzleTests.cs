@@ -166,6 +166,7 @@ public class PuzzleTests
 		Game.Key(KeyCode.E);
 		Assert.Equal(T(65), Game.Said());
 		Engine.Run(1.4f);
+		Assert.Equal(1, valve.transform.forward.z, 3);
 		Assert.Equal(6, turn.bridgeObj.transform.position.y, 3);
 		Assert.True(turn.barricadeObj == null);
 		Game.Key(KeyCode.E);
@@ -184,7 +185,7 @@ public class PuzzleTests
 		Game.Key(KeyCode.E);
 		Assert.Equal(T(77), Game.Said());
 		Assert.Contains("sounds/Lever", Engine.SoundsPlayed);
-		Assert.Equal(174, lever.transform.localEulerAngles.x, 3);
+		Assert.Equal(-0.105, lever.transform.forward.y, 3);
 		Assert.True(lever.obj2destroy == null);
 		Game.Key(KeyCode.E);
 		Assert.Equal(T(121), Game.Said());

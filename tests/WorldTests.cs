@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,6 +8,7 @@ public class WorldTests
 	[Fact]
 	public void J2_LanguageSetsTextsSpeedsAndPictures()
 	{
+		var filled = new List<int[]>();
 		foreach (var (lang, newGame, remote, speeds) in new[] {
 			("en", "New Game", "TV Remote", new[] { 0.02f, 0.05f, 1.2f }), ("jp", "ニューゲーム", "テレビのリモコン", new[] { 0.05f, 0.1f, 3f }) })
 		{
@@ -15,6 +17,7 @@ public class WorldTests
 			Engine.Frame();
 			Assert.Equal(newGame, Game.Find("New Game").guiText.text);
 			Assert.Equal(speeds, new[] { TextList.textSpeed, TextList.creditsSpeed[0], TextList.creditsSpeed[1] });
+			filled.Add(Enumerable.Range(0, 999).Where(i => TextList.langs[i] != null).ToArray());
 			Engine.LoadLevel("Parking");
 			var pic = new GameObject("GameControls");
 			pic.AddComponent<GUITexture>(); pic.AddComponent<ControlsPic>();
@@ -26,6 +29,7 @@ public class WorldTests
 			Assert.Equal("Textures/HouseSignals" + lang.ToUpper(), sign.renderer.material.mainTexture.name);
 			Assert.Empty(Engine.Errors);
 		}
+		Assert.Equal(filled[0], filled[1]);
 	}
 
 	[Fact]
