@@ -58,8 +58,8 @@ public class Door : MonoBehaviour
                     TextList.GetText(46)
                 };
                 // MRandom includes both bounds, so Length - 1 = 3 picks any of the four messages.
-                Menus.Say(new string[1] { tryMessages[Msc.MRandom(0, ((Array)tryMessages).Length - 1)] });
-                if (!(bool)GetComponent(typeof(AudioSource)))
+                Menus.Say(new string[1] { tryMessages[Msc.MRandom(0, tryMessages.Length - 1)] });
+                if (!GetComponent(typeof(AudioSource)))
                 {
                     gameObject.AddComponent(typeof(AudioSource));
                 }
@@ -82,7 +82,7 @@ public class Door : MonoBehaviour
                         // Without the matching item, messageIndexIfLocked selects the text;
                         // messageIfLocked is not read here.
                         Menus.Say(new string[1] { TextList.GetText(messageIndexIfLocked) });
-                        if (!(bool)GetComponent(typeof(AudioSource)))
+                        if (!GetComponent(typeof(AudioSource)))
                         {
                             gameObject.AddComponent(typeof(AudioSource));
                         }
@@ -109,7 +109,7 @@ public class Door : MonoBehaviour
                             }
                             StartCoroutine_Auto(Move());
                             // The AudioSource is added on demand, before any use of audio.
-                            if (!(bool)GetComponent(typeof(AudioSource)))
+                            if (!GetComponent(typeof(AudioSource)))
                             {
                                 gameObject.AddComponent(typeof(AudioSource));
                             }
@@ -145,7 +145,7 @@ public class Door : MonoBehaviour
         collider.enabled = false;
         if (isOpen)
         {
-            if (!(bool)GetComponent(typeof(AudioSource)))
+            if (!GetComponent(typeof(AudioSource)))
             {
                 gameObject.AddComponent(typeof(AudioSource));
             }
@@ -171,7 +171,7 @@ public class Door : MonoBehaviour
         }
         else
         {
-            if (!(bool)GetComponent(typeof(AudioSource)))
+            if (!GetComponent(typeof(AudioSource)))
             {
                 gameObject.AddComponent(typeof(AudioSource));
             }

@@ -105,7 +105,7 @@ public class Endings : MonoBehaviour
         // so it is already there to show through. The z of 7 sets its draw order against this
         // object. The prefab must exist under Resources and carry a GUITexture, or the next line
         // fails and the coroutine stops there.
-        GameObject tempWhite = (GameObject)Instantiate(((GameObject)Resources.Load("GUI/FinalScenes", typeof(GameObject))), new Vector3((0.5f), (0.5f), 7), Quaternion.identity);
+        GameObject tempWhite = (GameObject)Instantiate(Resources.Load("GUI/FinalScenes", typeof(GameObject)), new Vector3(0.5f, 0.5f, 7), Quaternion.identity);
         tempWhite.guiTexture.texture = (Texture2D)Resources.Load("GUI/Ending/Scene1B", typeof(Texture2D));
         // Twenty steps of 0.05 take 1.0 off this texture's alpha over about 2 s (20 × 0.1 s), so a
         // starting alpha of 1 reaches 0. The alpha is read back each step, so a lower start ends
@@ -156,7 +156,7 @@ public class Endings : MonoBehaviour
         Menus.CreditsSay(new string[]{"その体に取り付けられた装置が彼の体を刺激していた。", "植物状態から、彼がまた起きあがれる事を祈っていた。"});
         yield return new WaitForSeconds(10);
         Menus.CreditsSay(new string[]{"その生命維持装置だけが、彼が唯一帰ってこれる助けだった。しかし、", "彼を苦しみから解放させるためにも装置を取り外すよう勧めていた。"});
-        GameObject tempWhite = (GameObject)Instantiate(((GameObject)Resources.Load("GUI/FinalScenes", typeof(GameObject))), new Vector3((0.5f), (0.5f), 7), Quaternion.identity);
+        GameObject tempWhite = (GameObject)Instantiate(Resources.Load("GUI/FinalScenes", typeof(GameObject)), new Vector3(0.5f, 0.5f, 7), Quaternion.identity);
         tempWhite.guiTexture.texture = (Texture2D)Resources.Load("GUI/Ending/Scene1B", typeof(Texture2D));
         for (int it = 0; it < 20; ++it)
         {
@@ -237,7 +237,7 @@ public class Endings : MonoBehaviour
         yield return new WaitForSeconds(4);
         // This destroys only the GUITexture component, not the game object, so the picture
         // disappears while this coroutine keeps running to load the credits.
-        Object.Destroy(( guiTexture));
+        Object.Destroy(guiTexture);
         yield return new WaitForSeconds(4);
         Application.LoadLevel("Credits");
     }
@@ -290,7 +290,7 @@ public class Endings : MonoBehaviour
         StartCoroutine(Msc.Fade(4, true));
         MapMusic.Atenuar();
         yield return new WaitForSeconds(4);
-        Object.Destroy(( guiTexture));
+        Object.Destroy(guiTexture);
         yield return new WaitForSeconds(4);
         Application.LoadLevel("Credits");
     }

@@ -62,7 +62,7 @@ public class HangedManikin : MonoBehaviour
                 audio.Play();
                 // The fire is placed 3.5 units below this object's pivot with a small 0.05
                 // sideways offset, at world rotation.
-                UnityEngine.Object.Instantiate((GameObject)Resources.Load("Objects/FIRE", typeof(GameObject)), transform.position + new Vector3(0.05f, -3.5f, 0.05f), Quaternion.identity);
+                UnityEngine.Object.Instantiate(Resources.Load("Objects/FIRE", typeof(GameObject)), transform.position + new Vector3(0.05f, -3.5f, 0.05f), Quaternion.identity);
                 Menus.RemoveItem(16);
                 estado = 2;
                 // Throws if eliminate is unassigned, after the item is gone and estado is already

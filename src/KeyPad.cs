@@ -130,9 +130,9 @@ public class KeyPad : MonoBehaviour {
 		
 		
 		if(selected[0] == -1 && selected[1] == -1 && selected[2] == -1){
-			((textReference.GetComponent(typeof(TextMesh)) as TextMesh)).text = "- - - ";
+			(textReference.GetComponent(typeof(TextMesh)) as TextMesh).text = "- - - ";
 		}else{
-		((textReference.GetComponent(typeof(TextMesh)) as TextMesh)).text = myString;
+		(textReference.GetComponent(typeof(TextMesh)) as TextMesh).text = myString;
 		}
 	}
 	

@@ -54,7 +54,7 @@ public class MenuTextShadow : MonoBehaviour
 		// first we clone the object into a new one (a text shadow of the original)
 		shadowRef = (GameObject)Instantiate(this.gameObject, transform.position + new Vector3(0,0,-1), Quaternion.identity);
 		// we're removing the script attach because it's useless - we just need a copy of the original text
-		Destroy((MenuTextShadow)shadowRef.GetComponent(typeof(MenuTextShadow)));
+		Destroy(shadowRef.GetComponent(typeof(MenuTextShadow)));
 		// we're changing it to black color
 		shadowRef.guiText.color = Color.black;
 		// we're moving the shadow - looks good like that
@@ -172,7 +172,7 @@ public class MenuTextShadow : MonoBehaviour
 			if(controlObj[0] == null)
 			{
 				// we're generating a prefab that is loaded from the engine (tutorial quad) 
-				controlObj[0] = (GameObject)Instantiate((GameObject)Resources.Load("GameControls",typeof(GameObject)),new Vector3(0.6f,0.5f,8),Quaternion.identity);
+				controlObj[0] = (GameObject)Instantiate(Resources.Load("GameControls",typeof(GameObject)),new Vector3(0.6f,0.5f,8),Quaternion.identity);
 				// just generate a copy of this text a bit behind the first quad (the tutorial image)
 				controlObj[1] = (GameObject)Instantiate(gameObject,new Vector3(0.6f,0.5f,101),Quaternion.identity);
 				controlObj[1].guiText.text = TextList.GetText(8);

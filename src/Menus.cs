@@ -39,7 +39,7 @@ public class Menus : MonoBehaviour
 		{
 			Holder[0].SendMessage("FastFade", null);
 		}
-		Holder[0] = (GameObject)Instantiate((GameObject)Resources.Load("GUI/PlayerDialog", typeof(GameObject)), new Vector3(0.5f, 0.1f, 1), Quaternion.identity);
+		Holder[0] = (GameObject)Instantiate(Resources.Load("GUI/PlayerDialog", typeof(GameObject)), new Vector3(0.5f, 0.1f, 1), Quaternion.identity);
 		Holder[0].SendMessage("Write", info);
 	}
 
@@ -49,7 +49,7 @@ public class Menus : MonoBehaviour
 		{
 			Holder[0].SendMessage("FastFade", null);
 		}
-		Holder[0] = (GameObject)Instantiate((GameObject)Resources.Load("GUI/CreditsDialog", typeof(GameObject)), new Vector3(0.5f, 0.1f, 13), Quaternion.identity);
+		Holder[0] = (GameObject)Instantiate(Resources.Load("GUI/CreditsDialog", typeof(GameObject)), new Vector3(0.5f, 0.1f, 13), Quaternion.identity);
 		Holder[0].SendMessage("Write", info);
 	}
 
@@ -158,9 +158,9 @@ public class Menus : MonoBehaviour
 					Destroy(Holder[20].gameObject);
 					Destroy(Holder[21].gameObject);
 				}
-				Holder[17] = (GameObject)Instantiate((GameObject)Resources.Load("GUI/InvDescFrame", typeof(GameObject)), new Vector3(0, 0, 0), Quaternion.identity);
-				Holder[18] = (GameObject)Instantiate((GameObject)Resources.Load("GUI/InvSelect", typeof(GameObject)), new Vector3(0, 0, 2), Quaternion.identity);
-				Holder[19] = (GameObject)Instantiate((GameObject)Resources.Load("GUI/InvDescText", typeof(GameObject)), new Vector3(0, 0, 1), Quaternion.identity);
+				Holder[17] = (GameObject)Instantiate(Resources.Load("GUI/InvDescFrame", typeof(GameObject)), new Vector3(0, 0, 0), Quaternion.identity);
+				Holder[18] = (GameObject)Instantiate(Resources.Load("GUI/InvSelect", typeof(GameObject)), new Vector3(0, 0, 2), Quaternion.identity);
+				Holder[19] = (GameObject)Instantiate(Resources.Load("GUI/InvDescText", typeof(GameObject)), new Vector3(0, 0, 1), Quaternion.identity);
 				UpdateInvIcons();
 			}
 		}
@@ -214,10 +214,10 @@ public class Menus : MonoBehaviour
 				Destroy(Holder[20].gameObject);
 				Destroy(Holder[21].gameObject);
 			}
-			Holder[20] = (GameObject)Instantiate((GameObject)Resources.Load("GUI/InvHand", typeof(GameObject)), new Vector3(0, 0, 0), Quaternion.identity);
-			Holder[21] = (GameObject)Instantiate((GameObject)Resources.Load("GUI/InvHandItm", typeof(GameObject)), new Vector3(0, 0, 1), Quaternion.identity);
+			Holder[20] = (GameObject)Instantiate(Resources.Load("GUI/InvHand", typeof(GameObject)), new Vector3(0, 0, 0), Quaternion.identity);
+			Holder[21] = (GameObject)Instantiate(Resources.Load("GUI/InvHandItm", typeof(GameObject)), new Vector3(0, 0, 1), Quaternion.identity);
 			curID = Inventory[curInvSlot];
-			Holder[21].guiTexture.texture = (Texture)Resources.Load(("GUI/Icons/Icon" + curID));
+			Holder[21].guiTexture.texture = (Texture)Resources.Load("GUI/Icons/Icon" + curID);
 			y = 1;
 			while (y < 20)
 			{
@@ -249,7 +249,7 @@ public class Menus : MonoBehaviour
 			{
 				Destroy(Holder[a + 1]);
 			}
-			Holder[a + 1] = (GameObject)Instantiate((GameObject)Resources.Load("GUI/InvSlot", typeof(GameObject)), new Vector3(0, 0, 0), Quaternion.identity);
+			Holder[a + 1] = (GameObject)Instantiate(Resources.Load("GUI/InvSlot", typeof(GameObject)), new Vector3(0, 0, 0), Quaternion.identity);
 			{
 				var inset = Holder[a + 1].guiTexture.pixelInset;
 				// 32 pixels per slot, so slot 3 sits at x = 96.
@@ -267,8 +267,8 @@ public class Menus : MonoBehaviour
 					slotColor.a = 0.5f;
 					Holder[a + 1].guiTexture.color = slotColor;
 				}
-				Holder[a + 9] = (GameObject)Instantiate((GameObject)Resources.Load("GUI/InvSlot", typeof(GameObject)), new Vector3(0, 0, 1), Quaternion.identity);
-				Holder[a + 9].guiTexture.texture = (Texture)Resources.Load(("GUI/Icons/Icon" + Inventory[a]));
+				Holder[a + 9] = (GameObject)Instantiate(Resources.Load("GUI/InvSlot", typeof(GameObject)), new Vector3(0, 0, 1), Quaternion.identity);
+				Holder[a + 9].guiTexture.texture = (Texture)Resources.Load("GUI/Icons/Icon" + Inventory[a]);
 				{
 					var iconInset = Holder[a + 9].guiTexture.pixelInset;
 					iconInset.x = 32 * a;
@@ -296,7 +296,7 @@ public class Menus : MonoBehaviour
 		// nothing until ResetSelector.
 		if (toCombine[0] == -1)
 		{
-			Holder[22] = (GameObject)Instantiate((GameObject)Resources.Load("GUI/InvSlotCombine", typeof(GameObject)), new Vector3(0, 0, 3), Quaternion.identity);
+			Holder[22] = (GameObject)Instantiate(Resources.Load("GUI/InvSlotCombine", typeof(GameObject)), new Vector3(0, 0, 3), Quaternion.identity);
 			var a = 0;
 			a = curInvSlot * 32;
 			{
@@ -308,7 +308,7 @@ public class Menus : MonoBehaviour
 		}
 		else if (toCombine[1] == -1)
 		{
-			Holder[23] = (GameObject)Instantiate((GameObject)Resources.Load("GUI/InvSlotCombine", typeof(GameObject)), new Vector3(0, 0, 3), Quaternion.identity);
+			Holder[23] = (GameObject)Instantiate(Resources.Load("GUI/InvSlotCombine", typeof(GameObject)), new Vector3(0, 0, 3), Quaternion.identity);
 			var y = 0;
 			y = curInvSlot * 32;
 			{
@@ -369,7 +369,7 @@ public class Menus : MonoBehaviour
 
 	public static IEnumerator Scare()
 	{
-		var vig = (GameObject)Instantiate((GameObject)Resources.Load("GUI/Vignette", typeof(GameObject)), new Vector3(0.5f, 0.5f, -1), Quaternion.identity);
+		var vig = (GameObject)Instantiate(Resources.Load("GUI/Vignette", typeof(GameObject)), new Vector3(0.5f, 0.5f, -1), Quaternion.identity);
 		var x = 0;
 		x = 0;
 		while (x < 13)

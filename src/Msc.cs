@@ -35,7 +35,7 @@ public class Msc : MonoBehaviour
 
     public static void KillPlayer()
     {
-        UnityEngine.Object.Instantiate((GameObject)Resources.Load("GUI/Capucha", typeof(GameObject)), new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
+        UnityEngine.Object.Instantiate(Resources.Load("GUI/Capucha", typeof(GameObject)), new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
         MapMusic.Atenuar();
     }
 
@@ -47,14 +47,14 @@ public class Msc : MonoBehaviour
     {
         if (@bool)
         {
-            if ((UnityEngine.Object)actionIndicator == (UnityEngine.Object)null)
+            if (actionIndicator == null)
             {
-                actionIndicator = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("GUI/ActionCursor", typeof(GameObject)), new Vector3(0.5f, 0.5f, 1f), Quaternion.identity);
+                actionIndicator = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("GUI/ActionCursor", typeof(GameObject)), new Vector3(0.5f, 0.5f, 1f), Quaternion.identity);
             }
         }
-        else if ((UnityEngine.Object)actionIndicator != (UnityEngine.Object)null)
+        else if (actionIndicator != null)
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object)actionIndicator.gameObject);
+            UnityEngine.Object.Destroy(actionIndicator.gameObject);
         }
     }
 
@@ -65,13 +65,13 @@ public class Msc : MonoBehaviour
     public static IEnumerator Fade(int duracion, bool destroy)
     {
         float duracionR = 0f + (float)duracion;
-        GameObject vig = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("GUI/VignetteBlack", typeof(GameObject)), new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
+        GameObject vig = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("GUI/VignetteBlack", typeof(GameObject)), new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
         vig.animation["Fade2Black"].speed = 1f / duracionR;
         vig.animation.Play();
-        yield return new WaitForSeconds((float)duracion);
+        yield return new WaitForSeconds(duracion);
         if (destroy)
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object)vig);
+            UnityEngine.Object.Destroy(vig);
         }
     }
 
@@ -90,19 +90,19 @@ public class Msc : MonoBehaviour
     public static IEnumerator DesFade(int duracion)
     {
         float duracionR = 0f + (float)duracion;
-        GameObject vig = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("GUI/VignetteBlack", typeof(GameObject)), new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
+        GameObject vig = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("GUI/VignetteBlack", typeof(GameObject)), new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
         vig.animation["Fade2Black"].speed = 1f / duracionR * -1;
         vig.animation["Fade2Black"].time = vig.animation["Fade2Black"].length;
         vig.animation.Play();
-        yield return new WaitForSeconds((float)duracion);
-        UnityEngine.Object.Destroy((UnityEngine.Object)vig);
+        yield return new WaitForSeconds(duracion);
+        UnityEngine.Object.Destroy(vig);
     }
 
     public static int MRandom(int min, int max)
     {
         // Both bounds are inclusive. For (0, 2), value * 2.99 floors to 0, 1 or 2, and value 1.0
         // still floors to 2.
-        return (int)(Mathf.Floor(UnityEngine.Random.value * ((float)max - (float)min + 0.99f)) + (float)min);
+        return (int)(Mathf.Floor(UnityEngine.Random.value * (max - min + 0.99f)) + min);
     }
 
     public void Main()

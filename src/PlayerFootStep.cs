@@ -13,7 +13,7 @@ public class PlayerFootStep : MonoBehaviour
 		{
 			// Only the "Rejilla" texture gives the metal sound; every other surface sounds like
 			// concrete.
-			if (ray.collider.gameObject.renderer.material.mainTexture == (Texture2D)Resources.Load("Rejilla", typeof(Texture2D)))
+			if (ray.collider.gameObject.renderer.material.mainTexture == Resources.Load("Rejilla", typeof(Texture2D)))
 			{
 				audio.PlayOneShot((AudioClip)Resources.Load("sounds/Foot-metal"));
 			}

@@ -12,7 +12,7 @@ public class ShadOpenDoor : MonoBehaviour {
 		// repeatedly while it stays in range.
 		if (Physics.Raycast(transform.position, transform.forward, out ray, 2f)) {
 			if (ray.collider.tag == "Door") {
-				ray.collider.SendMessage("OpenOnly", (object) null);
+				ray.collider.SendMessage("OpenOnly", null);
 			}
 		}
 	}

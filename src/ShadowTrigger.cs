@@ -17,7 +17,7 @@ public class ShadowTrigger : MonoBehaviour {
 		if(trigger == elTrigger.OntriggerEnter){
 			if(accion == accionA.Spawn){
 				yield return new WaitForSeconds(delay);
-				shadowObj = (GameObject)Instantiate((GameObject)Resources.Load("SHADOW", typeof(GameObject)), posicion, Quaternion.identity);
+				shadowObj = (GameObject)Instantiate(Resources.Load("SHADOW", typeof(GameObject)), posicion, Quaternion.identity);
 				// Music is dimmed before the chase theme starts.
 				MapMusic.Atenuar();
 				MapMusic.Persecution();
@@ -36,7 +36,7 @@ public class ShadowTrigger : MonoBehaviour {
 		if(trigger == elTrigger.OnUse){
 			if(accion == accionA.Spawn){
 				yield return new WaitForSeconds(delay);
-				ShadowTrigger.shadowObj = (GameObject)Instantiate((GameObject)Resources.Load("SHADOW", typeof(GameObject)), posicion, Quaternion.identity);
+				ShadowTrigger.shadowObj = (GameObject)Instantiate(Resources.Load("SHADOW", typeof(GameObject)), posicion, Quaternion.identity);
 				MapMusic.Atenuar();
 				MapMusic.Persecution();
 			}else if(accion == accionA.Despawn){

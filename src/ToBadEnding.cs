@@ -10,7 +10,7 @@ public class ToBadEnding : MonoBehaviour {
 		StartCoroutine_Auto(Msc.DesFade(3));
 		// The camera's audio is removed before the ending scene takes over.
 		Destroy(Camera.main.audio);
-		GameObject endcontrol = (GameObject)Instantiate((GameObject)Resources.Load("GUI/FinalScenes", typeof(GameObject)),new Vector3(.5f,.5f,8), Quaternion.identity);
+		GameObject endcontrol = (GameObject)Instantiate(Resources.Load("GUI/FinalScenes", typeof(GameObject)),new Vector3(.5f,.5f,8), Quaternion.identity);
 		((Endings)endcontrol.AddComponent(typeof(Endings))).Bad();
 	}	
 }

@@ -16,7 +16,7 @@ public class VoiceAproach : MonoBehaviour {
 	public void OnTriggerEnter(){
 		if(!triggered){
 			triggered = true;
-			Instantiate((GameObject)Resources.Load("GUI/MonsterFace", typeof(GameObject)), new Vector3( .5f, .5f, 9), Quaternion.identity);
+			Instantiate(Resources.Load("GUI/MonsterFace", typeof(GameObject)), new Vector3( .5f, .5f, 9), Quaternion.identity);
 			Camera.main.audio.PlayOneShot((AudioClip)Resources.Load("sounds/PianoHit", typeof(AudioClip)));
 			Msc.KillPlayer();
 		}

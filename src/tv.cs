@@ -46,23 +46,23 @@ public class tv : MonoBehaviour
         {
             // Item 15 opens the remote, only while the set is off and no remote is shown. Look,
             // movement and interaction stay frozen until the remote is closed.
-            if (item == 15 && !isOn && !((UnityEngine.Object)remoteReference != (UnityEngine.Object)null))
+            if (item == 15 && !isOn && remoteReference == null)
             {
                 Screen.showCursor = true;
-                remoteReference = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("GUI/Remote", typeof(GameObject)), new Vector3(0f, 0f, -1f), Quaternion.identity);
+                remoteReference = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("GUI/Remote", typeof(GameObject)), new Vector3(0f, 0f, -1f), Quaternion.identity);
                 Msc.EnableMouseLook(false);
                 Msc.EnableMovement(false);
                 Msc.EnableInteract(false);
             }
             else
             {
-                if (item == 0 && !((UnityEngine.Object)remoteReference != (UnityEngine.Object)null))
+                if (item == 0 && remoteReference == null)
                 {
                     Menus.Say(new string[1] { TextList.GetText(107) });
                 }
                 else
                 {
-                    if (!((UnityEngine.Object)remoteReference != (UnityEngine.Object)null))
+                    if (remoteReference == null)
                     {
                         Menus.Say(new string[1] { TextList.GetText(106) });
                     }
@@ -114,7 +114,7 @@ public class tv : MonoBehaviour
                             // the remote disappears.
                             yield return new WaitForSeconds(0.5f);
                             textObj.text = string.Empty;
-                            UnityEngine.Object.Destroy((UnityEngine.Object)remoteReference.gameObject);
+                            UnityEngine.Object.Destroy(remoteReference.gameObject);
                             Msc.EnableMouseLook(true);
                             Msc.EnableMovement(true);
                             Menus.RemoveItem(15);
@@ -213,9 +213,9 @@ public class tv : MonoBehaviour
             isOn = false;
             screenObj.renderer.enabled = false;
             textObj.text = string.Empty;
-            if ((UnityEngine.Object)remoteReference != (UnityEngine.Object)null)
+            if (remoteReference != null)
             {
-                UnityEngine.Object.Destroy((UnityEngine.Object)remoteReference.gameObject);
+                UnityEngine.Object.Destroy(remoteReference.gameObject);
             }
             Msc.EnableMouseLook(true);
             Msc.EnableMovement(true);
@@ -234,7 +234,7 @@ public class tv : MonoBehaviour
             if (screenObj.renderer.enabled)
             {
                 screenObj.renderer.material.mainTextureOffset =
-                    new Vector3(UnityEngine.Random.value, UnityEngine.Random.value);
+                    new Vector2(UnityEngine.Random.value, UnityEngine.Random.value);
             }
             if (RuntimeServices.op_Equality(actualChannel, new int[3]{9, 2, 5}))
             {
