@@ -7,9 +7,8 @@ public class BoatMoving : MonoBehaviour {
 	public void FixedUpdate() {
 		// Moves 0.15 units toward negative x every physics step, so speed depends on the fixed
 		// timestep.
-		float num = transform.position.x - 0.15f;
 		Vector3 position = transform.position;
-		position.x = num;
+		position.x = position.x - 0.15f;
 		transform.position = position;
 	}
 	

@@ -21,8 +21,7 @@ public class CapuchaGUI : MonoBehaviour
     {
         {
             var position = transform.position;
-            var y = 2;
-            position.y = y;
+            position.y = 2;
             transform.position = position;
         }
         var x = 0;
@@ -50,8 +49,7 @@ public class CapuchaGUI : MonoBehaviour
     {
         {
             var position = transform.position;
-            var y = 0.4f;
-            position.y = y;
+            position.y = 0.4f;
             transform.position = position;
         }
         yield return new WaitForSeconds(0.5f);

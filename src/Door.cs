@@ -138,7 +138,6 @@ public class Door : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Move()
     {
-        int i = default(int);
         // In this method isLocked means "in motion", not key-locked. The collider is off until the
         // swing ends.
         isLocked = true;
@@ -150,7 +149,7 @@ public class Door : MonoBehaviour
                 gameObject.AddComponent(typeof(AudioSource));
             }
             audio.PlayOneShot((AudioClip)Resources.Load("sounds/DoorClose"));
-            for (i = 0; i < 10; i++)
+            for (int i = 0; i < 10; i++)
             {
                 yield return new WaitForFixedUpdate();
                 if (!reverse)
@@ -177,7 +176,7 @@ public class Door : MonoBehaviour
             }
             audio.PlayOneShot(
                 (AudioClip)Resources.Load("sounds/DoorOpen"));
-            for (i = 0; i < 10; i++)
+            for (int i = 0; i < 10; i++)
             {
                 yield return new WaitForFixedUpdate();
                 if (!reverse)

@@ -17,7 +17,6 @@ public class DoorOpenClose : MonoBehaviour
 		Camera.main.audio.PlayOneShot((AudioClip)Resources.Load("sounds/PianoHit", typeof(AudioClip)));
 		collider.enabled = false;
 		var x = 0;
-		x = 0;
 		// 30 fixed steps of 3 degrees turn the parent 90 degrees; the second loop turns it back
 		// the same 90.
 		while (x < 30)

@@ -40,17 +40,15 @@ public class Endings : MonoBehaviour
 
     public virtual void Bad()
     {
-        string a;
-        a = GlobalVariables.lang;
         // Only "en" and "jp" start a sequence. Any other value starts nothing, so no narration
         // plays and Escape is the only way out.
-        if (a == "en")
+        if (GlobalVariables.lang == "en")
         {
             StartCoroutine(BadEndingEN());
         }
         else
         {
-            if (a == "jp")
+            if (GlobalVariables.lang == "jp")
             {
                 StartCoroutine(BadEndingJP());
             }
@@ -59,15 +57,13 @@ public class Endings : MonoBehaviour
 
     public virtual void Good()
     {
-        string a;
-        a = GlobalVariables.lang;
-        if (a == "en")
+        if (GlobalVariables.lang == "en")
         {
             StartCoroutine(GoodEndingEN());
         }
         else
         {
-            if (a == "jp")
+            if (GlobalVariables.lang == "jp")
             {
                 StartCoroutine(GoodEndingJP());
             }
@@ -112,9 +108,8 @@ public class Endings : MonoBehaviour
         // below zero.
         for (int it = 0; it < 20; ++it)
         {
-            float fadeOut = guiTexture.color.a - 0.05f;
             Color faded = guiTexture.color;
-            faded.a = fadeOut;
+            faded.a = faded.a - 0.05f;
             guiTexture.color = faded;
             yield return new WaitForSeconds(0.1f);
         }
@@ -160,9 +155,8 @@ public class Endings : MonoBehaviour
         tempWhite.guiTexture.texture = (Texture2D)Resources.Load("GUI/Ending/Scene1B", typeof(Texture2D));
         for (int it = 0; it < 20; ++it)
         {
-            float fadeOut = guiTexture.color.a - 0.05f;
             Color faded = guiTexture.color;
-            faded.a = fadeOut;
+            faded.a = faded.a - 0.05f;
             guiTexture.color = faded;
             yield return new WaitForSeconds(0.1f);
         }

@@ -16,9 +16,7 @@ public class FadeKill : MonoBehaviour {
 		{
 			Debug.Log("esta en el ciclo fade");
 			yield return new WaitForFixedUpdate();
-			float baseAlpha = time;
-			
-			var newAlpha = guiTexture.color.a- (0.5f/baseAlpha);
+			var newAlpha = guiTexture.color.a- (0.5f/time);
 			var tempColor = guiTexture.color;
 			tempColor.a = newAlpha ;
 			guiTexture.color = tempColor;

@@ -78,7 +78,6 @@ public class Interact : MonoBehaviour
 
     public virtual void Use(int item)
     {
-        bool flag = true;
         UnityEngine.Debug.Log(RuntimeServices.op_Addition("Se uso el item ", item));
         // With idToUnlock 0 this checks slot 0, and Unlock never writes slot 0, so such an object
         // stays interactive forever.
@@ -140,7 +139,7 @@ public class Interact : MonoBehaviour
                 }
                 // All mode: every listed item must be in the inventory. If any is missing, the
                 // missing-item line is said.
-                if (this.AllOrSingle && Menus.CheckAvailable(this.requiredItemstoActivate) == flag)
+                if (this.AllOrSingle && Menus.CheckAvailable(this.requiredItemstoActivate))
                 {
                     x = 0;
                     while (x < Extensions.get_length(this.requiredItemstoActivate))

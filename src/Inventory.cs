@@ -42,8 +42,6 @@ public class Inventory : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 	
-		var lockVar = true ;
-		
 		if(!GlobalVariables.isGamePaused)
 		{
 		
@@ -58,9 +56,8 @@ public class Inventory : MonoBehaviour {
 			 else if(Input.GetKeyDown(GlobalVariables.inputE) || Input.GetButtonDown("Fire1"))
 			 if(Menus.toCombine[0] != -1)Menus.CreateCombinator();
 			 
-			 // lockVar is always true here, so this blocks cycling while Menus.superLock is set
-			 // and lockInv is not.
-			 if(Menus.superLock == lockVar && Menus.lockInv != true)
+			 // This blocks cycling while Menus.superLock is set and lockInv is not.
+			 if(Menus.superLock == true && Menus.lockInv != true)
 			 {return;}
 			 
 		if(Input.GetAxis("Mouse ScrollWheel") > 0 || Input.GetKeyDown("right") || Input.GetKeyDown(GlobalVariables.inputX))

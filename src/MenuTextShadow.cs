@@ -87,9 +87,9 @@ public class MenuTextShadow : MonoBehaviour
 			Vector2 shadowOffset = shadowRef.guiText.pixelOffset;
 			// Random.value - 0.5 lies in [-0.5, 0.5], so the shadow moves up to a quarter of the
 			// font size each way. For fontSize 40 that is ±10 pixels.
-			shadowOffset.x = 0 + offsets[0] + (Random.value - 0.5f) * guiText.fontSize * 0.5f;
+			shadowOffset.x = offsets[0] + (Random.value - 0.5f) * guiText.fontSize * 0.5f;
 			shadowRef.guiText.pixelOffset = shadowOffset;
-			shadowOffset.y = 0 + offsets[1] + (Random.value - 0.5f) * guiText.fontSize * 0.5f + factor;
+			shadowOffset.y = offsets[1] + (Random.value - 0.5f) * guiText.fontSize * 0.5f + factor;
 			shadowRef.guiText.pixelOffset = shadowOffset;
 			// we're waiting for the next fixed update to move the shadow around
 			yield return new WaitForFixedUpdate();

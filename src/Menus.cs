@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using System.Collections;
 
 [System.Serializable]
@@ -62,8 +61,7 @@ public class Menus : MonoBehaviour
 		var a = false;
 		var x = 0;
 		var y = 0;
-		var z = 1;
-		x = 0;
+		var z = true;
 		while (x < items.Length)
 		{
 			a = false;
@@ -78,12 +76,12 @@ public class Menus : MonoBehaviour
 			}
 			if (!a)
 			{
-				z = 0;
+				z = false;
 				break;
 			}
 			x++;
 		}
-		return Convert.ToBoolean(z);
+		return z;
 	}
 
 	/// <summary>
@@ -92,7 +90,6 @@ public class Menus : MonoBehaviour
 	public static void AddItem(int item)
 	{
 		var a = 0;
-		a = 0;
 		while (a < 8)
 		{
 			if (Inventory[a] == 0)
@@ -132,7 +129,6 @@ public class Menus : MonoBehaviour
 	public static void SortInv()
 	{
 		var a = 0;
-		a = 0;
 		while (a < 7)
 		{
 			if (Inventory[a] == 0)
@@ -167,12 +163,10 @@ public class Menus : MonoBehaviour
 		else
 		{
 			var y = 3;
-			y = 3;
 			while (y > 0)
 			{
 				{
 					var slot = 1;
-					slot = 1;
 					while (slot < 19)
 					{
 						if (Holder[slot] != null)
@@ -242,7 +236,6 @@ public class Menus : MonoBehaviour
 	public static void UpdateInvIcons()
 	{
 		var a = 0;
-		a = 0;
 		while (a < 8)
 		{
 			if (Holder[a + 1] != null)
@@ -297,11 +290,9 @@ public class Menus : MonoBehaviour
 		if (toCombine[0] == -1)
 		{
 			Holder[22] = (GameObject)Instantiate(Resources.Load("GUI/InvSlotCombine", typeof(GameObject)), new Vector3(0, 0, 3), Quaternion.identity);
-			var a = 0;
-			a = curInvSlot * 32;
 			{
 				var inset = Holder[22].guiTexture.pixelInset;
-				inset.x = a;
+				inset.x = curInvSlot * 32;
 				Holder[22].guiTexture.pixelInset = inset;
 			}
 			toCombine[0] = curInvSlot;
@@ -309,11 +300,9 @@ public class Menus : MonoBehaviour
 		else if (toCombine[1] == -1)
 		{
 			Holder[23] = (GameObject)Instantiate(Resources.Load("GUI/InvSlotCombine", typeof(GameObject)), new Vector3(0, 0, 3), Quaternion.identity);
-			var y = 0;
-			y = curInvSlot * 32;
 			{
 				var inset = Holder[23].guiTexture.pixelInset;
-				inset.x = y;
+				inset.x = curInvSlot * 32;
 				Holder[23].guiTexture.pixelInset = inset;
 			}
 			toCombine[1] = curInvSlot;
@@ -325,10 +314,8 @@ public class Menus : MonoBehaviour
 	{
 		// Only the first two recipe rows are checked; a row is ingredient, ingredient, result,
 		// matched in either order.
-		var a = 2;
 		var x = 0;
-		x = 0;
-		while (x < a)
+		while (x < 2)
 		{
 			if ((LISTAS.recipes[x, 0] == Inventory[toCombine[0]] && LISTAS.recipes[x, 1] == Inventory[toCombine[1]]) || (LISTAS.recipes[x, 0] == Inventory[toCombine[1]] && LISTAS.recipes[x, 1] == Inventory[toCombine[0]]))
 			{
@@ -371,7 +358,6 @@ public class Menus : MonoBehaviour
 	{
 		var vig = (GameObject)Instantiate(Resources.Load("GUI/Vignette", typeof(GameObject)), new Vector3(0.5f, 0.5f, -1), Quaternion.identity);
 		var x = 0;
-		x = 0;
 		while (x < 13)
 		{
 			// 13 steps raise the view from 60 to 76.8; the next loop eases down from 75 in steps

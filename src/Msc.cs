@@ -64,9 +64,8 @@ public class Msc : MonoBehaviour
     /// </summary>
     public static IEnumerator Fade(int duracion, bool destroy)
     {
-        float duracionR = 0f + (float)duracion;
         GameObject vig = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("GUI/VignetteBlack", typeof(GameObject)), new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
-        vig.animation["Fade2Black"].speed = 1f / duracionR;
+        vig.animation["Fade2Black"].speed = 1f / duracion;
         vig.animation.Play();
         yield return new WaitForSeconds(duracion);
         if (destroy)
@@ -89,9 +88,8 @@ public class Msc : MonoBehaviour
     /// </summary>
     public static IEnumerator DesFade(int duracion)
     {
-        float duracionR = 0f + (float)duracion;
         GameObject vig = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("GUI/VignetteBlack", typeof(GameObject)), new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
-        vig.animation["Fade2Black"].speed = 1f / duracionR * -1;
+        vig.animation["Fade2Black"].speed = 1f / duracion * -1;
         vig.animation["Fade2Black"].time = vig.animation["Fade2Black"].length;
         vig.animation.Play();
         yield return new WaitForSeconds(duracion);

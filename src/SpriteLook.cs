@@ -16,17 +16,15 @@ public class SpriteLook : MonoBehaviour {
 	/// </summary>
 	public void LateUpdate () {
 		if(tipoGui == false){
-			var x = 0;
 			var tmpRot = transform.rotation;
 			var tmpY = tmpRot.eulerAngles;
-			tmpY.x = x;
+			tmpY.x = 0;
 			tmpRot.eulerAngles = tmpY;
 			transform.rotation = tmpRot;
 			
-			var z = 0;
 			var tmpRot2 = transform.rotation;
 			var tmpY2 = tmpRot2.eulerAngles;
-			tmpY2.z = z;
+			tmpY2.z = 0;
 			tmpRot2.eulerAngles = tmpY2;
 			transform.rotation = tmpRot2;
 		}

@@ -8,8 +8,7 @@ public class cy : MonoBehaviour
 	
 	public virtual void Activate()
 	{
-	Component[] floor=null;
-	floor = gameObject.GetComponentsInChildren(typeof(MeshRenderer));
+	Component[] floor = gameObject.GetComponentsInChildren(typeof(MeshRenderer));
 	
 	foreach (MeshRenderer mr in floor)
 	{

@@ -18,11 +18,10 @@ public class tvremote : MonoBehaviour
     {
         if (!this.blockControl)
         {
-            botones pressed = this.button;
             // Power is handled apart; every other value goes to the switch.
-            if (pressed != botones.Power)
+            if (this.button != botones.Power)
             {
-                switch (pressed)
+                switch (this.button)
                 {
                 // Void is a deliberate no-op button.
                 case botones.Void:
