@@ -56,7 +56,7 @@ public class EscapePress : MonoBehaviour {
 		objs[1].guiText.fontSize = 16;
 		
 		objs[0].guiText.color = Color.white;
-		objs[1].guiText.color = new Color(0,0,0);
+		objs[1].guiText.color = Color.black;
 		
 		// Moving the copy 1 px left and 1 px up makes it a drop shadow.
 		Vector2 offset = objs[1].guiText.pixelOffset;

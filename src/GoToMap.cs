@@ -60,7 +60,7 @@ public static string[] Maplist = new string[12];
 	}
 
 	public void OnMouseEnter () {
-		guiText.color = new Color (1f, 1f, 1f, 1f);
+		guiText.color = Color.white;
 	}
 	
 	public void OnMouseExit () {

@@ -55,7 +55,7 @@ public class LanguageSelector : MonoBehaviour
 		if(!isShadow && !@lock)
 		{
 		guiText.fontSize = 72;
-		guiText.color = new Color(1,1,1,1);
+		guiText.color = Color.white;
 		}
 	}
 	public void OnMouseExit()

@@ -101,7 +101,7 @@ public class MenuTextShadow : MonoBehaviour
 		// we do this check only to make sure we're not having a brighter text when 
 		// we're in a forbidden state (such as not having any previous saved games or running another run)
 		if(CanClick() != false)
-			guiText.color = new Color(1,1,1,1);
+			guiText.color = Color.white;
 	}
 
 

@@ -154,7 +154,7 @@ public class Menus : MonoBehaviour
 					Destroy(Holder[20].gameObject);
 					Destroy(Holder[21].gameObject);
 				}
-				Holder[17] = (GameObject)Instantiate(Resources.Load("GUI/InvDescFrame", typeof(GameObject)), new Vector3(0, 0, 0), Quaternion.identity);
+				Holder[17] = (GameObject)Instantiate(Resources.Load("GUI/InvDescFrame", typeof(GameObject)), Vector3.zero, Quaternion.identity);
 				Holder[18] = (GameObject)Instantiate(Resources.Load("GUI/InvSelect", typeof(GameObject)), new Vector3(0, 0, 2), Quaternion.identity);
 				Holder[19] = (GameObject)Instantiate(Resources.Load("GUI/InvDescText", typeof(GameObject)), new Vector3(0, 0, 1), Quaternion.identity);
 				UpdateInvIcons();
@@ -208,7 +208,7 @@ public class Menus : MonoBehaviour
 				Destroy(Holder[20].gameObject);
 				Destroy(Holder[21].gameObject);
 			}
-			Holder[20] = (GameObject)Instantiate(Resources.Load("GUI/InvHand", typeof(GameObject)), new Vector3(0, 0, 0), Quaternion.identity);
+			Holder[20] = (GameObject)Instantiate(Resources.Load("GUI/InvHand", typeof(GameObject)), Vector3.zero, Quaternion.identity);
 			Holder[21] = (GameObject)Instantiate(Resources.Load("GUI/InvHandItm", typeof(GameObject)), new Vector3(0, 0, 1), Quaternion.identity);
 			curID = Inventory[curInvSlot];
 			Holder[21].guiTexture.texture = (Texture)Resources.Load("GUI/Icons/Icon" + curID);
@@ -242,7 +242,7 @@ public class Menus : MonoBehaviour
 			{
 				Destroy(Holder[a + 1]);
 			}
-			Holder[a + 1] = (GameObject)Instantiate(Resources.Load("GUI/InvSlot", typeof(GameObject)), new Vector3(0, 0, 0), Quaternion.identity);
+			Holder[a + 1] = (GameObject)Instantiate(Resources.Load("GUI/InvSlot", typeof(GameObject)), Vector3.zero, Quaternion.identity);
 			{
 				var inset = Holder[a + 1].guiTexture.pixelInset;
 				// 32 pixels per slot, so slot 3 sits at x = 96.

@@ -19,7 +19,7 @@ public class NextAndPrev : MonoBehaviour {
 	}
 	
 	public void OnMouseEnter () {
-		guiText.color = new Color (1f, 1f, 1f, 1f);
+		guiText.color = Color.white;
 	}
 	
 	public void OnMouseExit () {
