@@ -12,9 +12,9 @@ public class GoodEnding : MonoBehaviour
 		PlayerPrefs.Save();
 		
 		StartCoroutine(Msc.DesFade(3));
-		GameObject Endings = (GameObject)Instantiate(Resources.Load("GUI/FinalScenes", typeof(GameObject)),new Vector3(0.5f,0.5f,8),Quaternion.identity);
-		Endings.AddComponent(typeof(Endings));
-		(Endings.GetComponent("Endings") as Endings).Good();
+		GameObject endControl = (GameObject)Instantiate(Resources.Load("GUI/FinalScenes", typeof(GameObject)),new Vector3(0.5f,0.5f,8),Quaternion.identity);
+		endControl.AddComponent(typeof(Endings));
+		(endControl.GetComponent("Endings") as Endings).Good();
 		
 	}
 	

@@ -10,11 +10,11 @@ public class Inventory : MonoBehaviour {
 		Menus.toCombine[0] = -1;
 		Menus.toCombine[1] = -1;
 		
-		GameObject eye = (GameObject)Instantiate(Resources.Load("GUI/VignetteBlack" , typeof(GameObject)) , new Vector3(0.5f,0.5f,-10) , Quaternion.identity);
+		GameObject vig = (GameObject)Instantiate(Resources.Load("GUI/VignetteBlack" , typeof(GameObject)) , new Vector3(0.5f,0.5f,-10) , Quaternion.identity);
 		// Starting at the clip's end with speed -1 plays Fade2Black backwards.
-		eye.animation["Fade2Black"].time = eye.animation["Fade2Black"].length;
-		eye.animation["Fade2Black"].speed = -1;
-		eye.animation.Play("Fade2Black");
+		vig.animation["Fade2Black"].time = vig.animation["Fade2Black"].length;
+		vig.animation["Fade2Black"].speed = -1;
+		vig.animation.Play("Fade2Black");
 		
 		Screen.showCursor = false;
 		Screen.lockCursor = true;

@@ -10,7 +10,7 @@ public class LostSoulPa : MonoBehaviour {
 		
 		// Holds the indices of the spirits to keep; maxspirits must not exceed the registered
 		// count, or the loop below never ends.
-		int[] spirjitas = new int[maxspirits];
+		int[] kept = new int[maxspirits];
 		
 		int count = 0;
 		int stop = 0;
@@ -35,11 +35,11 @@ public class LostSoulPa : MonoBehaviour {
 			// The pick is kept only when it matches no pick kept so far.
 			for(int i=0;i <= count; i++){
 				
-				if(i < count && spirjitas[i] == numero){
+				if(i < count && kept[i] == numero){
 					
 					break;
 				}else if(i == count){
-					spirjitas[count] = numero;
+					kept[count] = numero;
 					count++;
 					break;
 				}
@@ -55,7 +55,7 @@ public class LostSoulPa : MonoBehaviour {
 			
 			for(int w=0;w< maxspirits;w++){
 			
-			if(i != spirjitas[w]){
+			if(i != kept[w]){
 				
 				if(w == (maxspirits -1)){
 					// Reached only after checking every kept index without a match.

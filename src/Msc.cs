@@ -22,15 +22,15 @@ public class Msc : MonoBehaviour
     /// The camera gets "Freeze" with the opposite value, so true unfreezes it; cameraFix stores the
     /// enabled state.
     /// </summary>
-    public static void EnableMouseLook(bool @bool)
+    public static void EnableMouseLook(bool enable)
     {
-        Camera.main.SendMessage("Freeze", !@bool);
-        cameraFix = @bool;
+        Camera.main.SendMessage("Freeze", !enable);
+        cameraFix = enable;
     }
 
-    public static void EnableMovement(bool @bool)
+    public static void EnableMovement(bool enable)
     {
-        ((CharacterMotor)Camera.main.transform.parent.GetComponent(typeof(CharacterMotor))).canControl = @bool;
+        ((CharacterMotor)Camera.main.transform.parent.GetComponent(typeof(CharacterMotor))).canControl = enable;
     }
 
     public static void KillPlayer()
@@ -43,9 +43,9 @@ public class Msc : MonoBehaviour
     /// Keeps at most one action cursor. Repeated true calls reuse the live instance, and false
     /// destroys it only if one exists.
     /// </summary>
-    public static void ShowAction(bool @bool)
+    public static void ShowAction(bool show)
     {
-        if (@bool)
+        if (show)
         {
             if (actionIndicator == null)
             {
@@ -74,12 +74,12 @@ public class Msc : MonoBehaviour
         }
     }
 
-    public static void EnableInteract(bool @bool)
+    public static void EnableInteract(bool enable)
     {
-        canInteract = @bool;
+        canInteract = enable;
         // The inventory is locked whenever interaction is disabled, and unlocked when it is
         // enabled.
-        Menus.lockInv = !@bool;
+        Menus.lockInv = !enable;
     }
 
     /// <summary>

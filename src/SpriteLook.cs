@@ -17,15 +17,15 @@ public class SpriteLook : MonoBehaviour {
 	public void LateUpdate () {
 		if(tipoGui == false){
 			var tmpRot = transform.rotation;
-			var tmpY = tmpRot.eulerAngles;
-			tmpY.x = 0;
-			tmpRot.eulerAngles = tmpY;
+			var tmpAngles = tmpRot.eulerAngles;
+			tmpAngles.x = 0;
+			tmpRot.eulerAngles = tmpAngles;
 			transform.rotation = tmpRot;
 			
 			var tmpRot2 = transform.rotation;
-			var tmpY2 = tmpRot2.eulerAngles;
-			tmpY2.z = 0;
-			tmpRot2.eulerAngles = tmpY2;
+			var tmpAngles2 = tmpRot2.eulerAngles;
+			tmpAngles2.z = 0;
+			tmpRot2.eulerAngles = tmpAngles2;
 			transform.rotation = tmpRot2;
 		}
 	}

@@ -198,9 +198,9 @@ public class tv : MonoBehaviour
     /// <summary>
     /// Power(false) also closes any remote and restores look and movement.
     /// </summary>
-    public virtual void Power(bool @bool)
+    public virtual void Power(bool on)
     {
-        if (@bool)
+        if (on)
         {
             isOn = true;
             screenObj.renderer.enabled = true;
