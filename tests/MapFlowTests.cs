@@ -40,7 +40,7 @@ public class MapFlowTests
 	}
 
 	[Fact]
-	public void J27_RemoteTunesTheChurchChannel()
+	public void RemoteTunesTheChurchChannel()
 	{
 		Game.Start("Parking");
 		var set = Game.Tv(out var gates);
@@ -106,7 +106,7 @@ public class MapFlowTests
 	}
 
 	[Fact]
-	public void J28_RoomButtonsSelectAndTurnRooms()
+	public void RoomButtonsSelectAndTurnRooms()
 	{
 		Game.Start("Parking");
 		var rooms = new Transform[5];
@@ -151,7 +151,7 @@ public class MapFlowTests
 	}
 
 	[Fact]
-	public void J30_TeleportsMoveTheRig()
+	public void TeleportsMoveTheRig()
 	{
 		Game.Start("Parking");
 		var door = Game.Portal(10, 20);
@@ -217,7 +217,7 @@ public class MapFlowTests
 	}
 
 	[Fact]
-	public void J31_MapStartSavesCheckpointSavesOnceAndContinueLoadsParking()
+	public void MapStartSavesCheckpointSavesOnceAndContinueLoadsParking()
 	{
 		Game.Map();
 		Assert.Equal("Parking", PlayerPrefs.GetString("CurrentMap"));
@@ -248,7 +248,7 @@ public class MapFlowTests
 	}
 
 	[Fact]
-	public void J32_EscapeTwiceLeavesToMenu()
+	public void EscapeTwiceLeavesToMenu()
 	{
 		Game.Start("Parking");
 		Engine.Run(2.5f);
@@ -293,7 +293,7 @@ public class MapFlowTests
 	}
 
 	[Fact]
-	public void J33_WeaponTouchKillsAndCages()
+	public void WeaponTouchKillsAndCages()
 	{
 		Game.Start("Parking");
 		Game.Player.gameObject.AddComponent<KillOnTouch>();
@@ -342,7 +342,7 @@ public class MapFlowTests
 	}
 
 	[Fact]
-	public void J34_CagedPlaysTheBadEndingThenMenu()
+	public void CagedPlaysTheBadEndingThenMenu()
 	{
 		Game.Map("Caged");
 		Engine.Run(7.9f);
@@ -359,7 +359,7 @@ public class MapFlowTests
 	}
 
 	[Fact]
-	public void J35_HangingEndsWellThenCredits()
+	public void HangingEndsWellThenCredits()
 	{
 		Game.Start("Parking");
 		var rope = new GameObject("Rope") { tag = "Examinable" };

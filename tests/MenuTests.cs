@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The screens and menus (J1, J3–J8, J10–J13) played through the example's scenes.</summary>
+/// <summary>The screens and menus played through the example's scenes.</summary>
 public class MenuTests
 {
 	static GameObject Vignette() { return Game.Find("VignetteBlack(Clone)"); }
@@ -14,7 +14,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J1_LanguageChoiceSetsTheLanguageAndLoadsTheMenu()
+	public void LanguageChoiceSetsTheLanguageAndLoadsTheMenu()
 	{
 		Game.Map(Scenes.First);
 		var jp = Game.Find("日本語");
@@ -39,7 +39,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J3_NewGameFadesAndLoadsSchoolWhileOtherButtonsAreLocked()
+	public void NewGameFadesAndLoadsSchoolWhileOtherButtonsAreLocked()
 	{
 		Menu();
 		var play = Game.Find("New Game");
@@ -67,7 +67,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J4_ContinueIsGreyWithoutASaveAndLoadsTheSavedMap()
+	public void ContinueIsGreyWithoutASaveAndLoadsTheSavedMap()
 	{
 		Menu();
 		var resume = Game.Find("Continue");
@@ -87,7 +87,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J5_KeyConfigOpensTheControlsAndClosesByTheButtonOrOk()
+	public void KeyConfigOpensTheControlsAndClosesByTheButtonOrOk()
 	{
 		Menu();
 		var button = Game.Find("Key Config");
@@ -116,7 +116,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J6_ClickAnEntryAndPressAKeyToBindIt()
+	public void ClickAnEntryAndPressAKeyToBindIt()
 	{
 		OpenKeys();
 		Engine.Click(Game.Find("W"));
@@ -175,7 +175,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J7_CreditsScrollAndReturnToTheMenuOnAKeyOrAtTheEnd()
+	public void CreditsScrollAndReturnToTheMenuOnAKeyOrAtTheEnd()
 	{
 		Menu();
 		Engine.Click(Game.Find("Credits"));
@@ -202,7 +202,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J8_QuitFadesThenQuits()
+	public void QuitFadesThenQuits()
 	{
 		Menu();
 		Engine.Click(Game.Find("Quit"));
@@ -214,7 +214,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J10_QualitySelectorShowsAndSetsTheLevel()
+	public void QualitySelectorShowsAndSetsTheLevel()
 	{
 		QualitySettings.SetQualityLevel(1, true);
 		Menu();
@@ -230,7 +230,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J11_ResolutionPickerOpensOnceSetsAnotherResolutionAndCloses()
+	public void ResolutionPickerOpensOnceSetsAnotherResolutionAndCloses()
 	{
 		Screen.SetResolution(1920, 1080, true);
 		Menu();
@@ -259,7 +259,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J12_ArrowsStepTheChaptersWithWrapAndAClickLoadsOne()
+	public void ArrowsStepTheChaptersWithWrapAndAClickLoadsOne()
 	{
 		Menu();
 		var shown = new[] { "Chapter0", "Chapter1", "Chapter2" }.Select(n => Game.Find(n).guiText).ToArray();
@@ -276,7 +276,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J13_MenuAmbienceAndMusic()
+	public void MenuAmbienceAndMusic()
 	{
 		Game.Start("Menu");
 		Screen.lockCursor = true;

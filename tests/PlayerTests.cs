@@ -16,7 +16,7 @@ public class PlayerTests
 	static string Text(int holder) { return Menus.Holder[holder].guiText.text; }
 
 	[Fact]
-	public void J14_SayTypesReplacesFadesAndCreditsSayAppends()
+	public void SayTypesReplacesFadesAndCreditsSayAppends()
 	{
 		Game.Map();
 		TextList.textSpeed = 0.1f;
@@ -55,7 +55,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void J15_IntroFreezesSaysTwoLinesThenFrees()
+	public void IntroFreezesSaysTwoLinesThenFrees()
 	{
 		Game.Map("School");
 		var motor = Game.Player.GetComponent<CharacterMotor>();
@@ -69,7 +69,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void J16_KeysMoveMouseTurnsFreezesInvertAnimAndFootsteps()
+	public void KeysMoveMouseTurnsFreezesInvertAnimAndFootsteps()
 	{
 		Game.Start("Parking");
 		GlobalVariables.inputInvertY = "true";
@@ -124,7 +124,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void J17_BarOpensMovesShowsNameAndEPutsItemInHand()
+	public void BarOpensMovesShowsNameAndEPutsItemInHand()
 	{
 		Game.Map("Parking", 11, 12, 5);
 		Game.Key(KeyCode.X);
@@ -150,7 +150,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void J18_CombineTwoRecipesAndFailOtherPair()
+	public void CombineTwoRecipesAndFailOtherPair()
 	{
 		Game.Map("Parking", 11, 12, 5, 6, 3);
 		Game.Key(KeyCode.X);
@@ -180,7 +180,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void J19_LookShowsCursorEUsesQUsesHandItemAndMiniTenseOnce()
+	public void LookShowsCursorEUsesQUsesHandItemAndMiniTenseOnce()
 	{
 		Game.Map();
 		var cam = Camera.main.transform;
@@ -209,7 +209,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void J20_PickItemAddsSaysSoundsActivatesAndMovesAway()
+	public void PickItemAddsSaysSoundsActivatesAndMovesAway()
 	{
 		Game.Map();
 		var bell = new GameObject("Bell");

@@ -23,7 +23,7 @@ public class PuzzleTests
 	static int Yaw(Component c) { return (int)Math.Round(c.transform.parent.localEulerAngles.y) % 360; }
 
 	[Fact]
-	public void J21_EmptyHandDoorSwingsOpenAndBack()
+	public void EmptyHandDoorSwingsOpenAndBack()
 	{
 		Game.Map();
 		var door = MakeDoor();
@@ -40,7 +40,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J21_StartOpenOpenOnlyAndShadowOpenDoors()
+	public void StartOpenOpenOnlyAndShadowOpenDoors()
 	{
 		Game.Map();
 		var open = MakeDoor(); open.startOpen = true;
@@ -72,7 +72,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J22_SimpleMassActivateNewspaperAndMetroLimit()
+	public void SimpleMassActivateNewspaperAndMetroLimit()
 	{
 		Game.Map();
 		var simple = Game.Spot<InteractSimple>();
@@ -114,7 +114,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J22_InteractExaminesUnlocksWithOneItemThenSaysAfterText()
+	public void InteractExaminesUnlocksWithOneItemThenSaysAfterText()
 	{
 		Game.Map();
 		var hinge = new GameObject("Hinge");
@@ -147,7 +147,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J23_ValveFitsWithItem17ThenTurnsOnceAndLiftsTheBridge()
+	public void ValveFitsWithItem17ThenTurnsOnceAndLiftsTheBridge()
 	{
 		Game.Map();
 		var put = Game.Spot<ValvePut>();
@@ -175,7 +175,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J24_LeverBringsPowerBackOnceAndItem19PutsTheFireOut()
+	public void LeverBringsPowerBackOnceAndItem19PutsTheFireOut()
 	{
 		Game.Map();
 		var lever = Game.Spot<Lever>();
@@ -235,7 +235,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J25_ManikinBurnsAfterItems14Then16()
+	public void ManikinBurnsAfterItems14Then16()
 	{
 		Game.Map();
 		var man = Game.Spot<HangedManikin>();
@@ -272,7 +272,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J26_KeypadCodeOpensTheGrandparentAndLocks()
+	public void KeypadCodeOpensTheGrandparentAndLocks()
 	{
 		Game.Map();
 		var gate = new GameObject("Gate");

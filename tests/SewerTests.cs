@@ -4,7 +4,7 @@ using Xunit;
 public class SewerTests
 {
 	[Fact]
-	public void J29_ButtonTurnsItsRowOnceAtATime()
+	public void ButtonTurnsItsRowOnceAtATime()
 	{
 		Game.Start();
 		var cam = new GameObject("Camera") { tag = "MainCamera" };

@@ -6,7 +6,7 @@ using Xunit;
 public class WorldTests
 {
 	[Fact]
-	public void J2_LanguageSetsTextsSpeedsAndPictures()
+	public void LanguageSetsTextsSpeedsAndPictures()
 	{
 		var filled = new List<int[]>();
 		foreach (var (lang, newGame, remote, speeds) in new[] {
@@ -43,7 +43,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J36_ShadowComesWithTensionChasesAndGoes()
+	public void ShadowComesWithTensionChasesAndGoes()
 	{
 		Game.Start("Parking");
 		var spawn = Game.Zone(5, 0).AddComponent<ShadowTrigger>();
@@ -105,7 +105,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J37_RelaysWakeAndActivateTheirTargets()
+	public void RelaysWakeAndActivateTheirTargets()
 	{
 		Game.Start("Parking");
 		var relay = new GameObject("Relay");
@@ -163,7 +163,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J38_AtmosphereFollowsThePlayer()
+	public void AtmosphereFollowsThePlayer()
 	{
 		Game.Start("Parking");
 		var zone = Game.Zone(5, 0);
@@ -248,7 +248,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J39_GuiHelpers()
+	public void GuiHelpers()
 	{
 		Game.Start("Parking");
 		var test = new GameObject("TESTLock");

@@ -2,11 +2,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 6: each test fails before its mend.</summary>
-public class FixTests
+/// <summary>Faults that were mended in the scripts: each test fails without its mend.</summary>
+public class RegressionTests
 {
 	[Fact]
-	public void J37_WakeObjectOnEntryWakesItsTargetAfterDelay()
+	public void WakeObjectOnEntryWakesItsTargetAfterDelay()
 	{
 		Game.Start("Parking");
 		var target = new GameObject("Target");
@@ -25,7 +25,7 @@ public class FixTests
 	}
 
 	[Fact]
-	public void J27_UnfinishedEntryIsCommittedAfterTheIdleCountdown()
+	public void UnfinishedEntryIsCommittedAfterTheIdleCountdown()
 	{
 		Game.Start("Parking");
 		var tv = Game.InSight<tv>(Game.Tv(out _).gameObject);
@@ -42,7 +42,7 @@ public class FixTests
 	}
 
 	[Fact]
-	public void J17_SecondsPlayedAreCounted()
+	public void SecondsPlayedAreCounted()
 	{
 		Game.Map();
 		Engine.Run(3.5f);
@@ -50,7 +50,7 @@ public class FixTests
 	}
 
 	[Fact]
-	public void J30_AfterARescueALaterTeleportWorks()
+	public void AfterARescueALaterTeleportWorks()
 	{
 		Game.Start("Parking");
 		var fix = new GameObject("Fix").AddComponent<FallToCandlesFIX>();
@@ -70,7 +70,7 @@ public class FixTests
 	}
 
 	[Fact]
-	public void J39_FitKeepsThePicturesAspect()
+	public void FitKeepsThePicturesAspect()
 	{
 		Game.Start();
 		Screen.SetResolution(1920, 1080, true);
@@ -86,7 +86,7 @@ public class FixTests
 	}
 
 	[Fact]
-	public void J9_StoryWithJitteringShadowThenEscapeToMenu()
+	public void StoryWithJitteringShadowThenEscapeToMenu()
 	{
 		Game.Map("AboutTheGame");
 		var story = Game.Find("AboutTheGame").guiText;
@@ -108,7 +108,7 @@ public class FixTests
 	}
 
 	[Fact]
-	public void J38_LostSoulPaKeepsMaxspiritsDistinctSpirits()
+	public void LostSoulPaKeepsMaxspiritsDistinctSpirits()
 	{
 		foreach (int seed in new[] { 1, 2, 3, 4, 5, 6 })
 		{
@@ -123,7 +123,7 @@ public class FixTests
 	}
 
 	[Fact]
-	public void J22_AllItemsModeSaysTheMissingItemLine()
+	public void AllItemsModeSaysTheMissingItemLine()
 	{
 		Game.Start("Parking");
 		var box = Game.Spot<Interact>();
