@@ -66,8 +66,4 @@ public class CapuchaGUI : MonoBehaviour
         }
         Destroy(gameObject);
     }
-
-    public virtual void Main()
-    {
-    }
 }

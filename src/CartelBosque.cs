@@ -11,8 +11,4 @@ public class CartelBosque : MonoBehaviour
         // under Textures/.
         renderer.material.mainTexture = (Texture2D)Resources.Load(RuntimeServices.op_Addition("Textures/", TextList.cartelBosqueName), typeof(Texture2D));
     }
-
-    public virtual void Main()
-    {
-    }
 }

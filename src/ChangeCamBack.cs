@@ -18,6 +18,4 @@ public class ChangeCamBack : MonoBehaviour {
 		}
 		
 	}
-	
-	 public virtual void Main (){}
 }

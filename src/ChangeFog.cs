@@ -28,6 +28,4 @@ public class ChangeFog : MonoBehaviour {
 		}
 
 	}
-	
-	 public virtual void Main (){}
 }

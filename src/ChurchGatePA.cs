@@ -19,6 +19,4 @@ public class ChurchGatePA : MonoBehaviour {
 		BroadcastMessage("CallKill", null);
 		
 	}
-	
-	 public virtual void Main (){}
 }

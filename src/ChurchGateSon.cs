@@ -23,6 +23,4 @@ public class ChurchGateSon : MonoBehaviour {
 		}
 		
 	}
-	
-	 public virtual void Main (){}
 }

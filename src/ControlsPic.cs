@@ -21,8 +21,4 @@ public class ControlsPic : MonoBehaviour
         }
         guiTexture.texture = (Texture2D)Resources.Load("GUI/KeyConfPics/GameControlsJP", typeof(Texture2D));
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -26,6 +26,4 @@ public class Corridor : MonoBehaviour {
 		
 	}
 }
-	
-	 public virtual void Main (){}
 }

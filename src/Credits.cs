@@ -11,10 +11,6 @@ public class Credits : MonoBehaviour
 	/// </summary>
 	private bool @lock;
 
-	public Credits()
-	{
-	}
-
 	public void Start()
 	{
 		// Scroll only moves pixelOffset, so starting it before the text is set changes nothing.

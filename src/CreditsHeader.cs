@@ -5,10 +5,6 @@ using System.Collections;
 public class CreditsHeader : MonoBehaviour
 {
 
-	public CreditsHeader()
-	{
-	}
-
 	public void Start()
 	{
 		Screen.showCursor = false;

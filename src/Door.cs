@@ -220,8 +220,4 @@ public class Door : MonoBehaviour
             Use(0);
         }
     }
-
-    public void Main()
-    {
-    }
 }

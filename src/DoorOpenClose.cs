@@ -43,8 +43,4 @@ public class DoorOpenClose : MonoBehaviour
 		}
 		collider.enabled = true;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -10,8 +10,4 @@ public class FadeOut : MonoBehaviour
         // as is.
         StartCoroutine(Msc.DesFade(1));
     }
-
-    public virtual void Main()
-    {
-    }
 }

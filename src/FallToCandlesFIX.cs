@@ -70,8 +70,4 @@ public class FallToCandlesFIX : MonoBehaviour
             GlobalVariables.isTeleporting = false;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

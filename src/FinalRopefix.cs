@@ -14,6 +14,4 @@ public class FinalRopeFix : MonoBehaviour {
 		}
 		
 	}
-	
-	 public virtual void Main (){}
 }

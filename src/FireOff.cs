@@ -19,6 +19,4 @@ public class FireOff : MonoBehaviour {
 			Menus.Say(TextList.GetText(122), TextList.GetText(123));
 		}
 	}
-	
-	 public virtual void Main (){}
 }

@@ -18,9 +18,4 @@ public class GoodEnding : MonoBehaviour
 		
 	}
 	
-	public virtual void Main ()
-	{		
-		
-	}
-	
 }

@@ -79,8 +79,4 @@ public class HangedManikin : MonoBehaviour
             Menus.Say(new string[] { TextList.GetText(139) });
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

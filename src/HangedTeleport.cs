@@ -26,6 +26,4 @@ public class HangedTeleport : MonoBehaviour {
 		
 		
 	}
-	
-	 public virtual void Main (){}
 }

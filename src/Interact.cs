@@ -223,8 +223,4 @@ public class Interact : MonoBehaviour
         }
         UnityEngine.Debug.Log("Se unlock");
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -24,8 +24,4 @@ public class InteractSimple : MonoBehaviour
             audio.PlayOneShot(this.sound);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -160,6 +160,4 @@ public class KeyPad : MonoBehaviour {
 		UpdateText();
 		
 	}
-	
-	 public virtual void Main (){}
 }

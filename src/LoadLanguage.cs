@@ -103,8 +103,6 @@ public class LoadLanguage : MonoBehaviour
 	{
 	TextList.SetText();
 	}
-	public void Main () {
-	}
 }
 
 //as you can see, the language settings will get automatically set (switch statement)
@@ -122,8 +120,6 @@ public class MenuStuffLanguage : MonoBehaviour
 	public void Start()
 	{
 		guiText.text = TextList.GetText(langIndex);
-	}
-	public void Main () {
 	}
 }
 

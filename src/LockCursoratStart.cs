@@ -11,8 +11,4 @@ public class LockCursoratStart : MonoBehaviour
 		Screen.lockCursor = lockCursor;
 	}
 	
-	public virtual void Main ()
-	{	
-	}
-	
 }

@@ -73,6 +73,4 @@ public class LostSoulPa : MonoBehaviour {
 		
 		
 	}
-	
-	 public virtual void Main (){}
 }

@@ -14,6 +14,4 @@ public class MEtroLimit : MonoBehaviour {
 		
 		
 	}
-	
-	 public virtual void Main (){}
 }

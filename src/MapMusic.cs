@@ -89,8 +89,4 @@ public class MapMusic : MonoBehaviour
         }
         Debug.Log("Termino de atenuar");
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -10,11 +10,5 @@ public class MenuCAm : MonoBehaviour
 		animation["MainMenuCam"].speed = 0.03f;
 
 	}
-		
-	public virtual void Main(){
-
-		
-		
-	}
 	
 }

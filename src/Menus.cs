@@ -376,8 +376,4 @@ public class Menus : MonoBehaviour
 		}
 		Destroy(vig);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -102,8 +102,4 @@ public class Msc : MonoBehaviour
         // still floors to 2.
         return (int)(Mathf.Floor(UnityEngine.Random.value * (max - min + 0.99f)) + min);
     }
-
-    public void Main()
-    {
-    }
 }

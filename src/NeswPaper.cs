@@ -8,6 +8,4 @@ public class NeswPaper : MonoBehaviour {
 		Menus.Say(TextList.GetText(93), TextList.GetText(94) );
 		
 	}
-	
-	 public virtual void Main (){}
 }

@@ -14,6 +14,4 @@ public class OnWakeCall : MonoBehaviour {
 		}
 		
 	}
-	
-	 public virtual void Main (){}
 }

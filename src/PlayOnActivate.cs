@@ -8,6 +8,4 @@ public class PlayOnActivate : MonoBehaviour {
 		audio.Play();
 		
 	}
-	
-	 public virtual void Main (){}
 }

@@ -184,6 +184,4 @@ public class RotaRoomsButtom : MonoBehaviour {
 		}
 		
 	}
-	
-	 public virtual void Main (){}
 }

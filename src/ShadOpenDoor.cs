@@ -4,9 +4,6 @@ using UnityEngine;
 public class ShadOpenDoor : MonoBehaviour {
 	public RaycastHit ray;
 	
-	public ShadOpenDoor() {
-	}
-	
 	public void FixedUpdate() {
 		// Casts only two units along the facing direction each physics step, so a door is opened
 		// repeatedly while it stays in range.
@@ -15,8 +12,5 @@ public class ShadOpenDoor : MonoBehaviour {
 				ray.collider.SendMessage("OpenOnly", null);
 			}
 		}
-	}
-	
-	public void Main() {
 	}
 }

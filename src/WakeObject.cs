@@ -32,8 +32,4 @@ public class WakeObject : MonoBehaviour
             targetObj.SendMessage("Wake", null);
         }
     }
-
-    public void Main()
-    {
-    }
 }

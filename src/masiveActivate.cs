@@ -77,8 +77,4 @@ public class masiveActivate : MonoBehaviour
             Menus.Say(new string[] { TextList.GetText(this.descriptionIndexOnWrongItem) });
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -265,8 +265,4 @@ public class tv : MonoBehaviour
         StartCoroutine_Auto(DelayManage());
         Power(false);
     }
-
-    public void Main()
-    {
-    }
 }

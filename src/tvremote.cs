@@ -77,8 +77,4 @@ public class tvremote : MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }
